@@ -1,0 +1,82 @@
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Microsoft.VisualC;
+
+namespace arcfiler
+{
+	/// <summary>
+	/// Base settings page sized 456x292 like the other pages, with a single empty group box.
+	/// </summary>
+	public class Form_Config_Page_Base : Form
+	{
+		private GroupBox frmPanel;
+
+		private System.ComponentModel.Container components;
+
+		public Form_Config_Page_Base()
+		{
+			// The form is disposed only when InitializeComponent does not finish.
+			bool flag = false;
+			try
+			{
+				this.InitializeComponent();
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		private void DisposeComponents()
+		{
+			System.ComponentModel.Container container = this.components;
+			if (container != null)
+			{
+				container.Dispose();
+			}
+		}
+
+		private void InitializeComponent()
+		{
+			this.frmPanel = new GroupBox();
+			base.SuspendLayout();
+			this.frmPanel.Location = new System.Drawing.Point(0, 0);
+			this.frmPanel.Name = "frmPanel";
+			this.frmPanel.Size = new System.Drawing.Size(456, 292);
+			this.frmPanel.TabIndex = 0;
+			this.frmPanel.TabStop = false;
+			this.frmPanel.Text = "パネル";
+			base.ClientSize = new System.Drawing.Size(456, 292);
+			base.Controls.Add(this.frmPanel);
+			base.FormBorderStyle = FormBorderStyle.FixedDialog;
+			base.Name = "Form_Config_Page_Base";
+			base.ResumeLayout(false);
+		}
+
+		/// <summary>
+		/// The container is released first, and base disposal runs even if that throws.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.DisposeComponents();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+	}
+}
