@@ -59,6 +59,10 @@ namespace arcfiler
             this.m_pcFileTree = pcFileTree;
             this.m_stExtCache = new Hashtable();
             this.m_ilIcon = new ImageList();
+            Bitmap pcNonassociatedIcon = this.ExtractNonassociatedIcon();
+            if (pcNonassociatedIcon != null) {
+                this.m_ilIcon.Images.Add(pcNonassociatedIcon);
+            }
             this.m_nFileCount = 0;
             this.m_llFileSize = 0L;
             this.m_llCompressFileSize = 0L;
@@ -187,6 +191,109 @@ namespace arcfiler
             frmTreeNodeRoot.Text = "[ルート]";
             frmTreeNodeRoot.Name = "/";
             return this.Get_DirectoryTree("/", ref frmTreeNodeRoot);
+        }
+
+        /**
+		 * Open an archive; runs on the worker thread and reports progress 0..1000.
+		 * \param strFilePath The archive
+		 * \return FALSE : No archiver takes the file
+		 */
+        public unsafe bool Open(string strFilePath, System.ComponentModel.BackgroundWorker cmBackgroundWorker) {
+            this.Close();
+            this.m_llExtractFileSize = 0L;
+            this.m_llCompressFileSize = 0L;
+            if (!this.m_pcArchive.Open(strFilePath)) {
+                return false;
+            }
+            int nCount = this.m_pcArchive.GetFileCount();
+            for (int i = 0; i < nCount; i++) {
+                flib.NArchive.ARCHIVE_FILE* pstFile = this.m_pcArchive.EnumFile(i);
+                this.m_pcFileTree->Add(pstFile);
+                this.m_llExtractFileSize += pstFile->nOriginalSize;
+                this.m_llCompressFileSize += pstFile->nCompressedSize;
+                cmBackgroundWorker.ReportProgress((i + 1) * 1000 / nCount);
+            }
+            this.m_strFileFullPath = strFilePath;
+            this.m_strFileName = Path.GetFileName(strFilePath);
+            this.m_nFileCount = this.m_pcFileTree->GetFiles("/", true).Length;
+            this.m_llFileSize = this.m_llExtractFileSize;
+            this.m_dAvgRatio = (this.m_llExtractFileSize > 0) ? (double) this.m_llCompressFileSize / this.m_llExtractFileSize : 0.0;
+            this.m_pstProperty = this.m_pcArchive.stProperty;
+            this.m_bFileOpened = true;
+            return true;
+        }
+
+        /**
+		 * Add the folders under a path as child nodes, recursively.
+		 * \param strPath Folder in the archive ("/docs/")
+		 * \param frmTreeNode Node that gets the children
+		 * \return The number of folders which were added
+		 */
+        public unsafe int Get_DirectoryTree(string strPath, ref TreeNode frmTreeNode) {
+            int nCount = 0;
+            foreach (string strDirectory in this.m_pcFileTree->GetDirectories(strPath)) {
+                TreeNode frmChildNode = new TreeNode();
+                string strName = strDirectory.Substring(0, strDirectory.Length - 1);
+                frmChildNode.Text = strName.Substring(strName.LastIndexOf('/') + 1);
+                frmChildNode.Name = strDirectory;
+                nCount += 1 + this.Get_DirectoryTree(strDirectory, ref frmChildNode);
+                frmTreeNode.Nodes.Add(frmChildNode);
+            }
+            return nCount;
+        }
+
+        /**
+		 * Get the archive paths of the files in a folder.
+		 * \return The number of files
+		 */
+        public unsafe int Get_DirectoryFiles(string strPath, ref string[] strFiles, bool bIncludeSubFolder) {
+            flib.NArchive.ARCHIVEFILETREE_NODE*[] pstNodes = this.m_pcFileTree->GetFiles(strPath, bIncludeSubFolder);
+            strFiles = new string[pstNodes.Length];
+            for (int i = 0; i < pstNodes.Length; i++) {
+                strFiles[i] = new string(pstNodes[i]->stFile.strFullPath.c_str());
+            }
+            return strFiles.Length;
+        }
+
+        /**
+		 * Make the list items of a folder ("*" : every file).
+		 * \param nFileCount, nFileSize Files directly in the folder
+		 * \param nFileSize_All Size of the folder with its subfolders
+		 */
+        public unsafe void Get_FileListViewItems(string strPath, ref ListViewItem[] frmItems, ref ImageList ilIcon,
+                ref int nFileCount, ref long nFileSize, ref long nFileSize_All) {
+            bool bAllFiles = (strPath.CompareTo("*") == 0);
+            if (bAllFiles) {
+                strPath = "/";
+            }
+            flib.NArchive.ARCHIVEFILETREE_NODE*[] pstNodes = this.m_pcFileTree->GetFiles(strPath, bAllFiles);
+            frmItems = new ListViewItem[pstNodes.Length];
+            nFileCount = pstNodes.Length;
+            nFileSize = 0L;
+            for (int i = 0; i < pstNodes.Length; i++) {
+                ARCHIVEFILETREE_NODE stNode = new ARCHIVEFILETREE_NODE(pstNodes[i]);
+                ARCHIVE_FILE stFile = stNode.stFile;
+                FILE_EXT stExt = this.GetExtInfo(this.GetFileExt(stNode.strFileName));
+                ListViewItem frmItem = new ListViewItem(stNode.strFileName, stExt.nImageListIndex);
+                frmItem.Name = stFile.strFullPath;
+                frmItem.Tag = stFile;
+                frmItem.SubItems.Add(stExt.strType);
+                frmItem.SubItems.Add(string.Format("{0:n0}", stFile.nOriginalSize));
+                frmItem.SubItems.Add(string.Format("{0:n0}", stFile.nCompressedSize));
+                frmItem.SubItems.Add(string.Format("{0:n1} %", stFile.dRatio * 100));
+                frmItem.SubItems.Add(stFile.stUpdateTime.ToString("yyyy/MM/dd HH:mm:ss"));
+                frmItem.SubItems.Add(stFile.strFullPath.Substring(0, stFile.strFullPath.LastIndexOf('/') + 1));
+                if (this.m_bListViewRowsPluralColor) {
+                    frmItem.BackColor = (i % 2 == 0) ? Color.Azure : Color.White;
+                }
+                frmItems[i] = frmItem;
+                nFileSize += stFile.nOriginalSize;
+            }
+            nFileSize_All = 0L;
+            foreach (flib.NArchive.ARCHIVEFILETREE_NODE* pstNode in bAllFiles ? pstNodes : this.m_pcFileTree->GetFiles(strPath, true)) {
+                nFileSize_All += pstNode->stFile.nOriginalSize;
+            }
+            ilIcon = this.m_ilIcon;
         }
 
         /**

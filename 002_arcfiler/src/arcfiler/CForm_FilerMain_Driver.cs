@@ -111,7 +111,7 @@ namespace arcfiler
             m_pcArchive_Driver = new CArchive_Driver();
             m_pcArchive_Driver.frmWindow = m_frmWindow;
 
-            strApplicationResourcePath = CGlobal.ApplicationResourcePath();
+            strApplicationResourcePath = Module1.Get_UserDirectory();
             // A failure to create the resource folder is ignored. Config.Load decides whether
             // startup can continue.
             if (Directory.Exists(strApplicationResourcePath) == D_FALSE)
@@ -866,16 +866,18 @@ namespace arcfiler
 
                     // With no viewer, Process.Start opens the file through the shell association.
                     // Otherwise the viewer executable gets the temp path as its argument, without
-                    // quotes.
+                    // quotes. Either gets the full path in the platform's form, as the other
+                    // program cannot read the '\' separators built here where they are not the
+                    // platform's.
                     if (pstViewerApplication == null)
                     {
-                        Process.Start(strArchiveTempFilePaths[i]);
+                        Process.Start(Path.GetFullPath(strArchiveTempFilePaths[i]));
                     }
                     else
                     {
                         Process.Start(
                             pstViewerApplication.strFilePath, 
-                            strArchiveTempFilePaths[i]);
+                            Path.GetFullPath(strArchiveTempFilePaths[i]));
                     }
                 }
                 catch (Exception ex)
@@ -1560,8 +1562,8 @@ namespace arcfiler
 
             try
             {
-                strFullPath = Path.GetFullPath(strPath).TrimEnd('\\');
-                strFullDirectory = Path.GetFullPath(strDirectory).TrimEnd('\\');
+                strFullPath = Path.GetFullPath(strPath).TrimEnd(Path.DirectorySeparatorChar);
+                strFullDirectory = Path.GetFullPath(strDirectory).TrimEnd(Path.DirectorySeparatorChar);
             }
             catch (Exception)
             {
@@ -1573,10 +1575,10 @@ namespace arcfiler
                 return D_TRUE;
             }
 
-            // The backslash appended to the folder stops sibling prefixes from matching.
-            // "C:\T\abc" is not inside "C:\T\ab", but "C:\T\ab\x" is. The comparison ignores case,
-            // following Windows path rules.
-            return strFullPath.StartsWith(strFullDirectory + "\\", StringComparison.OrdinalIgnoreCase);
+            // GetFullPath gives the platform's separator, so that is what is trimmed and appended; the
+            // appended separator stops sibling prefixes from matching. "C:\T\abc" is not inside
+            // "C:\T\ab", but "C:\T\ab\x" is. The comparison ignores case, following Windows path rules.
+            return strFullPath.StartsWith(strFullDirectory + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Resources;
 using System.Windows.Forms;
 
 using flib_cli;
-using flib_misc;
 
 
 namespace arcfiler

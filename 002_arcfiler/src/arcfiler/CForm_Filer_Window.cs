@@ -4,7 +4,6 @@ using System.Resources;
 using System.Windows.Forms;
 
 using flib_cli;
-using flib_misc;
 
 
 namespace arcfiler

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualC;
-using STConfig;
+using static arcfiler.STConfig;
 
 namespace arcfiler
 {

@@ -6,6 +6,13 @@ using System.IO;
 using System.Xml.Serialization;
 
 namespace arcfiler {
+    static class Program {
+        [STAThread]
+        static void Main() {
+            Application.Run(new Form_FilerMain());
+        }
+    }
+
     /// <summary>
     /// Root of the settings file. Each section below becomes one child element of "Config".
     /// </summary>

@@ -10,9 +10,7 @@ using flib;
 using flib_cli;
 using flib_cli.NArchive;
 
-using libArcNemesis;
 
-using NSTF = flib.NStandardFunction;
 using System.Diagnostics;
 
 namespace arcfiler

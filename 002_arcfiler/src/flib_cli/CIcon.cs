@@ -71,6 +71,38 @@ public partial class CIcon : IDisposable
 			return this.ExtractIcon(strIconPath, nIconIndex);
 		}
 
+		/// <summary>
+		/// Fills both sizes from an .ico file (16 and 32 px), or from the icon associated with any
+		/// other file. False, and no icon, when the file is missing or gives none; the index into
+		/// a file's icon resources is not read.
+		/// </summary>
+		public bool ExtractIcon(string strFilePath, int nIconIndex)
+		{
+			this.DestroyIcon();
+			try
+			{
+				if (string.Compare(Path.GetExtension(strFilePath), ".ico", true) == 0)
+				{
+					this.m_hSmallIcon = new Icon(strFilePath, 16, 16);
+					this.m_hLargeIcon = new Icon(strFilePath, 32, 32);
+				}
+				else
+				{
+					using (Icon icon = Icon.ExtractAssociatedIcon(strFilePath))
+					{
+						this.m_hSmallIcon = new Icon(icon, 16, 16);
+						this.m_hLargeIcon = new Icon(icon, 32, 32);
+					}
+				}
+			}
+			catch (Exception)
+			{
+				this.DestroyIcon();
+				return false;
+			}
+			return true;
+		}
+
 		public bool ExtractAssociatedIconW(string strFileExt)
 		{
 			return false;

@@ -7,7 +7,7 @@ namespace flib_cli
 	/**
 	 * 遅延レンダリングを行うデータオブジェクト
 	 */
-	public class DataObject_DelayRender : DataObject
+	public class DataObject_DelayRender : DataObject, IDisposable
 	{
 		private const int VK_LBUTTON = 0x01;
 		private const int VK_RBUTTON = 0x02;
@@ -60,6 +60,13 @@ namespace flib_cli
 			this.ButtonCheck();
 
 			return base.GetData( format );
+		}
+
+		/**
+		 * IDisposable: the drag's starter disposes the object once the drag is over.
+		 */
+		public virtual void Dispose()
+		{
 		}
 
 		/**

@@ -62,6 +62,7 @@ namespace flib_cli.NArchive
         public long nCompressedSize;			// Compressed size
         public double dRatio;					// compression rate
         public string strFullPath;				// Full path
+        public System.DateTime stUpdateTime;	// Update time
 
 		// Constructor
 		public unsafe ARCHIVE_FILE(flib.NArchive.ARCHIVE_FILE* stFile)
@@ -70,6 +71,7 @@ namespace flib_cli.NArchive
 			this.nCompressedSize = stFile->nCompressedSize;
 			this.dRatio = stFile->dRatio;
 			this.strFullPath = new string(stFile->strFullPath.c_str());
+			this.stUpdateTime = new System.DateTime(stFile->nUpdateTime);
 		}
 
 		// Constructor ( Default )
@@ -79,6 +81,7 @@ namespace flib_cli.NArchive
 			this.nCompressedSize = 0L;
 			this.dRatio = 0.0;
 			this.strFullPath = "";
+			this.stUpdateTime = System.DateTime.MinValue;
 		}
     }
 
