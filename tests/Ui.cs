@@ -21,7 +21,7 @@ namespace arcfiler.Tests
 	/// </summary>
 	static class Ui
 	{
-		public static readonly DateTime EntryTime = new DateTime(2020, 1, 2, 3, 4, 6);
+		public static readonly DateTime EntryTime = new DateTime(2020, 1, 2, 3, 4, 6, DateTimeKind.Local);
 
 		// Mono's WinForms marshals to the first thread that used it, so every test's windows
 		// live on this one thread.
