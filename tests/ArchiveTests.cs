@@ -174,15 +174,15 @@ namespace arcfiler.Tests
 				System.Diagnostics.Process.Start("chmod", "+x " + strViewer).WaitForExit();
 				Ui.Settings("<Config><Open><ViewerApplications><ViewerApplication><Name>view</Name><FilePath>" + strViewer +
 					"</FilePath></ViewerApplication></ViewerApplications></Open></Config>");
-				Form_FilerMain form = Ui.StartFilerWith(Ui.MakeZip(dir));
+				Form_FilerMain form = Ui.StartFilerWith(Ui.MakeArchive(dir, "t.zip", ArchiveType.Zip, CompressionType.Deflate, "a b.txt"));
 				ListView list = Ui.Find<ListView>(form, "frmListView");
 				list.Items[0].Selected = true;
 
 				Ui.Raise(list, typeof(Control), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
 
 				Ui.WaitFor(() => File.Exists(strSeen) && Text(strSeen).Length > 0, "the viewer");
-				Assert.Equal("data of a.txt", Text(Text(strSeen)));
-				Assert.EndsWith("a.txt", Text(strSeen));
+				Assert.EndsWith("a b.txt", Text(strSeen));
+				Assert.Equal("data of a b.txt", Text(Text(strSeen)));
 			});
 		}
 
@@ -223,6 +223,10 @@ namespace arcfiler.Tests
 				Assert.Equal(34, nSizeAll);
 				driver.Get_FileListViewItems("*", ref items, ref images, ref nCount, ref nSize, ref nSizeAll);
 				Assert.Equal(new[] { System.Drawing.Color.Azure, System.Drawing.Color.White }, items.Select(i => i.BackColor));
+
+				driver.Dispose();
+				driver.Close();
+				driver.Dispose();
 			});
 		}
 

@@ -74,6 +74,41 @@ namespace arcfiler.Tests
 		}
 
 		[Fact]
+		public void The_viewer_page_keeps_the_associated_marker_and_updates_only_a_selected_row()
+		{
+			Ui.Run(dir =>
+			{
+				Form_FilerMain form = Ui.StartFiler();
+
+				Ui.Answer(Ui.Menu(form, "MainMenu_Option", "frmMenu_Option_Option").PerformClick, dialog =>
+				{
+					TreeView pages = Ui.Find<TreeView>(dialog, "frmTreeView");
+					pages.SelectedNode = pages.Nodes.Find("Open_Viewer", true).Single();
+					ListView list = Ui.Find<ListView>(dialog, "frmViewerApplications");
+					Button update = Ui.Find<Button>(dialog, "frmUpdate");
+					Ui.Find<Button>(dialog, "frmAdd").PerformClick();
+					Ui.Find<TextBox>(dialog, "frmFilePath").Text = "RELATE:";
+					update.PerformClick();
+					list.Items[0].Selected = true;
+					list.Items[2].Selected = true;
+					Assert.Equal("<関連づけられたアプリケーション>", Ui.Find<TextBox>(dialog, "frmFilePath").Text);
+					Ui.Find<TextBox>(dialog, "frmName").Text = "関連";
+					update.PerformClick();
+
+					// With the added row removed nothing is selected, and Update changes nothing.
+					Ui.Find<Button>(dialog, "frmAdd").PerformClick();
+					Ui.Find<Button>(dialog, "frmRemove").PerformClick();
+					update.PerformClick();
+					Assert.Equal(3, list.Items.Count);
+					Ui.Find<Button>(dialog, "frmButton_OK").PerformClick();
+				});
+
+				Assert.Equal("関連(&2)", ViewerMenu(form)[2]);
+				Assert.Equal("RELATE:", Ui.Config(form).pcOpen.stViewerApplications[2].strFilePath);
+			});
+		}
+
+		[Fact]
 		public void A_broken_settings_file_gives_the_defaults()
 		{
 			Ui.Run(dir =>
@@ -87,12 +122,33 @@ namespace arcfiler.Tests
 		}
 
 		[Fact]
-		public void The_window_comes_back_with_the_saved_bounds()
+		public void A_settings_file_that_another_program_is_reading_is_still_read()
 		{
 			Ui.Run(dir =>
 			{
-				Ui.Settings("<Config><View><Window RestoreWindowPosition=\"true\" RestoreWindowSize=\"true\">" +
-					"<WindowBounds><X>40</X><Y>50</Y><Width>640</Width><Height>400</Height></WindowBounds>" +
+				Ui.Settings("<Config><Open><ViewerApplications><ViewerApplication><Name>view</Name><FilePath>/usr/bin/view</FilePath>" +
+					"</ViewerApplication></ViewerApplications></Open></Config>");
+				using (new FileStream(Module1.Get_UserDirectory() + "arcfiler.config.xml", FileMode.Open, FileAccess.Read, FileShare.Read))
+				{
+					Form_FilerMain form = Ui.StartFiler();
+
+					Assert.Equal(new[] { "view(&0)" }, ViewerMenu(form));
+				}
+			});
+		}
+
+		/// <summary>
+		/// A window closed maximized keeps its normal rectangle in WindowRestoreBounds.
+		/// </summary>
+		[Theory]
+		[InlineData("<WindowBounds><X>40</X><Y>50</Y><Width>640</Width><Height>400</Height></WindowBounds>")]
+		[InlineData("<WindowState>Maximized</WindowState><WindowBounds><X>-8</X><Y>-8</Y><Width>1296</Width><Height>1040</Height></WindowBounds>" +
+			"<WindowRestoreBounds><X>40</X><Y>50</Y><Width>640</Width><Height>400</Height></WindowRestoreBounds>")]
+		public void The_window_comes_back_with_the_saved_bounds(string strWindow)
+		{
+			Ui.Run(dir =>
+			{
+				Ui.Settings("<Config><View><Window RestoreWindowPosition=\"true\" RestoreWindowSize=\"true\">" + strWindow +
 					"</Window></View></Config>");
 				Form_FilerMain form = new Form_FilerMain();
 				form.Show();

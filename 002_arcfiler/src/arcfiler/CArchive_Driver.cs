@@ -144,9 +144,13 @@ namespace arcfiler
                 }
                 this.m_pstProperty = null;
             }
-            this.m_pcArchive.Close();
-            this.m_pcArchive.Uninitialize();
-            this.m_pcFileTree->Destroy();
+            if (this.m_pcArchive != null) {
+                this.m_pcArchive.Close();
+                this.m_pcArchive.Uninitialize();
+            }
+            if (this.m_pcFileTree != null) {
+                this.m_pcFileTree->Destroy();
+            }
             return true;
         }
 
@@ -373,7 +377,8 @@ namespace arcfiler
 		 */
         protected string GetFileExt(string strFileName) {
             int index = strFileName.LastIndexOf('.');
-            if (index >= 0) {
+            // A dot before the last separator belongs to a folder name, not to the file.
+            if (index > strFileName.LastIndexOfAny(new char[] { '\\', '/' })) {
                 return strFileName.Substring(index);
             }
             return ".";

@@ -865,10 +865,10 @@ namespace arcfiler
                     }
 
                     // With no viewer, Process.Start opens the file through the shell association.
-                    // Otherwise the viewer executable gets the temp path as its argument, without
-                    // quotes. Either gets the full path in the platform's form, as the other
-                    // program cannot read the '\' separators built here where they are not the
-                    // platform's.
+                    // Otherwise the viewer executable gets the temp path as its argument, in
+                    // quotes so that a path with spaces stays one argument. Either gets the full
+                    // path in the platform's form, as the other program cannot read the '\'
+                    // separators built here where they are not the platform's.
                     if (pstViewerApplication == null)
                     {
                         Process.Start(Path.GetFullPath(strArchiveTempFilePaths[i]));
@@ -877,7 +877,7 @@ namespace arcfiler
                     {
                         Process.Start(
                             pstViewerApplication.strFilePath, 
-                            Path.GetFullPath(strArchiveTempFilePaths[i]));
+                            "\"" + Path.GetFullPath(strArchiveTempFilePaths[i]) + "\"");
                     }
                 }
                 catch (Exception ex)
@@ -1400,6 +1400,7 @@ namespace arcfiler
                 if (pcIcon.ExtractIcon(pstViewerApplications[nIndex].strFilePath, 0) == D_TRUE)
                 {
                     Icon pcSmallIcon = pcIcon.SmallIcon;
+                    pcImage = null;
                     if(pcSmallIcon != null)
                     {
                         pcImage = pcSmallIcon.ToBitmap();
@@ -1499,18 +1500,20 @@ namespace arcfiler
             Rectangle stWindowBounds;
 
             // Position and size are restored separately. Each keeps the other's current value, so
-            // either option can be on alone.
+            // either option can be on alone. A window saved maximized or minimized is placed at its
+            // normal rectangle, the one RestoreBounds kept.
             if (m_pcConfig.pcView.pcWindow.bRestoreWindowPosition == D_TRUE)
             {
-                stWindowBounds =
-                    m_pcConfig.pcView.pcWindow.stWindowBounds;
+                stWindowBounds = (m_pcConfig.pcView.pcWindow.eWindowState == FormWindowState.Normal) ?
+                    m_pcConfig.pcView.pcWindow.stWindowBounds : m_pcConfig.pcView.pcWindow.stWindowRestoreBounds;
                 m_frmWindow.Bounds = new Rectangle(stWindowBounds.Location, m_frmWindow.Bounds.Size);
             }
 
             pcConfig = m_pcConfig;
             if (pcConfig.pcView.pcWindow.bRestoreWindowSize == D_TRUE)
             {
-                stWindowBounds = pcConfig.pcView.pcWindow.stWindowBounds;
+                stWindowBounds = (pcConfig.pcView.pcWindow.eWindowState == FormWindowState.Normal) ?
+                    pcConfig.pcView.pcWindow.stWindowBounds : pcConfig.pcView.pcWindow.stWindowRestoreBounds;
                 m_frmWindow.Bounds = new Rectangle(m_frmWindow.Bounds.Location, stWindowBounds.Size);
 
                 // The saved window state is applied only when size restoring is on.

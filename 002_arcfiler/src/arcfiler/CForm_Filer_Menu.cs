@@ -189,6 +189,7 @@ namespace arcfiler
 					if( cIcon.ExtractIcon( stViewerApplication.strFilePath, 0 ) == bRet )
 					{
 						frmIcon = cIcon.SmallIcon;
+						frmImage = null;
 						if( frmIcon != null )
 						{
 							frmImage = frmIcon.ToBitmap();
@@ -198,7 +199,8 @@ namespace arcfiler
 					else
 					{
 						// This reset matters because frmImage lives outside the loop. Without it a
-						// failed extraction would reuse the previous viewer's image.
+						// failed extraction would reuse the previous viewer's image; the same holds
+						// for an extraction that gives no small icon.
 						frmImage = null;
 					}
 					cIcon.Dispose();

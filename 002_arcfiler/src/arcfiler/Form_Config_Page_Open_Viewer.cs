@@ -191,14 +191,15 @@ namespace arcfiler
 
 		private void frmUpdate_Click(object sender, EventArgs e)
 		{
-			if (this.frmViewerApplications.Items.Count > 0)
+			if (this.frmViewerApplications.SelectedItems.Count > 0)
 			{
 				ListViewItem listViewItem = this.frmViewerApplications.SelectedItems[0];
 				// The edited entry is written back through the row's Tag. Text and Name are then
-				// refreshed so the list matches it.
+				// refreshed so the list matches it. The label shown for "RELATE:" is stored back as
+				// the marker.
 				STOpen.VIEWERAPPLICATION viewerapplication = (STOpen.VIEWERAPPLICATION)listViewItem.Tag;
 				viewerapplication.strName = this.frmName.Text;
-				viewerapplication.strFilePath = this.frmFilePath.Text;
+				viewerapplication.strFilePath = (this.frmFilePath.Text.CompareTo("<関連づけられたアプリケーション>") == 0) ? "RELATE:" : this.frmFilePath.Text;
 				listViewItem.Text = viewerapplication.strName;
 				listViewItem.Name = viewerapplication.strName;
 				// This keeps the same "RELATE:" display rule as the selection handler.
@@ -222,6 +223,7 @@ namespace arcfiler
 			{
 				this.frmFilePath.Text = openFileDialog.FileName;
 			}
+			openFileDialog.Dispose();
 		}
 
 		/// <summary>

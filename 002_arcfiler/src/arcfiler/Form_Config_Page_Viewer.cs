@@ -190,7 +190,8 @@ namespace arcfiler
 
 		/// <summary>
 		/// Copies the edit fields back into the Tag object and the row. Typing "RELATE:" in the
-		/// path box shows the associated-application label.
+		/// path box shows the associated-application label, and that label is stored back as
+		/// "RELATE:".
 		/// </summary>
 		private void frmUpdate_Click(object sender, System.EventArgs e)
 		{
@@ -201,7 +202,7 @@ namespace arcfiler
 
 				// リストアイテムオブジェクト更新
 				listitem.strName = this.frmName.Text;
-				listitem.strFilePath = this.frmFilePath.Text;		
+				listitem.strFilePath = (this.frmFilePath.Text.CompareTo("<関連づけられたアプリケーション>")==0) ? "RELATE:" : this.frmFilePath.Text;
 	
 				// リストビュー更新
 				item.Text = listitem.strName;
@@ -230,6 +231,7 @@ namespace arcfiler
 			{
 				this.frmFilePath.Text = OpenExe.FileName;
 			}
+			OpenExe.Dispose();
 		}
 
 		/// <summary>

@@ -188,9 +188,9 @@ namespace arcfiler
 			{
 				if (bCreate == false) 
 				{
-					// base.Dispose is called directly here, so the form's own DisposeComponents
-					// does not run for a constructor that failed.
-					base.Dispose(true);
+					// The form's own Dispose runs, so DisposeComponents also releases the image list
+					// and menus of a constructor that failed.
+					this.Dispose(true);
 				}
 			}
 		}

@@ -42,8 +42,8 @@ namespace arcfiler
 			Text                  = strTitle;
 			frmText.Text          = strText;
 			// strDetailText must not be null. Bare "\n" becomes "\r\n" so the multiline box breaks
-			// lines.
-			frmDetailText.Text    = strDetailText.Replace("\n", "\r\n");
+			// lines; an existing "\r\n" is kept as it is.
+			frmDetailText.Text    = strDetailText.Replace("\r\n", "\n").Replace("\n", "\r\n");
 
 			if (pcIcon != null)
 				frmIcon.Image = (System.Drawing.Image)pcIcon.ToBitmap();

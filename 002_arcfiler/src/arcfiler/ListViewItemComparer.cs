@@ -49,8 +49,8 @@ namespace arcfiler
 	public class ListViewItemComparer_Unify: ListViewItemComparer,IDisposable
 	{
 		/// <summary>
-		/// Never assigned in the shown code, so it stays SO_None and the Compare overrides in the
-		/// derived classes return 0 for every pair.
+		/// Set through eSortOrder. Left at SO_None, the Compare overrides in the derived classes
+		/// return 0 for every pair.
 		/// </summary>
 		protected	ListViewItemComparer_Unify.E_SortOrder	m_eSortOrder;
 
@@ -69,6 +69,10 @@ namespace arcfiler
 			get
 			{
 				return	this.m_eSortOrder;
+			}
+			set
+			{
+				this.m_eSortOrder	= value;
 			}
 		}
 

@@ -550,9 +550,12 @@ namespace arcfiler {
             try {
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(STConfig));
 
-                FileStream fs = new FileStream(strFilePath, FileMode.Open);
-                pstConfig_Load = (STConfig)xmlSerializer.Deserialize(fs);
-                fs.Close();
+                FileStream fs = new FileStream(strFilePath, FileMode.Open, FileAccess.Read);
+                try {
+                    pstConfig_Load = (STConfig)xmlSerializer.Deserialize(fs);
+                } finally {
+                    fs.Close();
+                }
 
             } catch(Exception) {
             }
@@ -571,8 +574,11 @@ namespace arcfiler {
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(STConfig));
 
                 FileStream fs = new FileStream(strFilePath, FileMode.Create);
-                xmlSerializer.Serialize(fs, m_pstConfig);
-                fs.Close();
+                try {
+                    xmlSerializer.Serialize(fs, m_pstConfig);
+                } finally {
+                    fs.Close();
+                }
 
             } catch(Exception e) {
                 MessageBox.Show("設定ファイルの保存中にエラーが発生しました\n\n" +
