@@ -1499,21 +1499,21 @@ namespace arcfiler
             CConfig pcConfig;
             Rectangle stWindowBounds;
 
+            // A window saved maximized or minimized is placed at its normal rectangle, the one
+            // RestoreBounds kept.
+            stWindowBounds = (m_pcConfig.pcView.pcWindow.eWindowState == FormWindowState.Normal) ?
+                m_pcConfig.pcView.pcWindow.stWindowBounds : m_pcConfig.pcView.pcWindow.stWindowRestoreBounds;
+
             // Position and size are restored separately. Each keeps the other's current value, so
-            // either option can be on alone. A window saved maximized or minimized is placed at its
-            // normal rectangle, the one RestoreBounds kept.
+            // either option can be on alone.
             if (m_pcConfig.pcView.pcWindow.bRestoreWindowPosition == D_TRUE)
             {
-                stWindowBounds = (m_pcConfig.pcView.pcWindow.eWindowState == FormWindowState.Normal) ?
-                    m_pcConfig.pcView.pcWindow.stWindowBounds : m_pcConfig.pcView.pcWindow.stWindowRestoreBounds;
                 m_frmWindow.Bounds = new Rectangle(stWindowBounds.Location, m_frmWindow.Bounds.Size);
             }
 
             pcConfig = m_pcConfig;
             if (pcConfig.pcView.pcWindow.bRestoreWindowSize == D_TRUE)
             {
-                stWindowBounds = (pcConfig.pcView.pcWindow.eWindowState == FormWindowState.Normal) ?
-                    pcConfig.pcView.pcWindow.stWindowBounds : pcConfig.pcView.pcWindow.stWindowRestoreBounds;
                 m_frmWindow.Bounds = new Rectangle(m_frmWindow.Bounds.Location, stWindowBounds.Size);
 
                 // The saved window state is applied only when size restoring is on.
