@@ -80,7 +80,7 @@ namespace arcfiler.Tests
 			{
 				Install(true, "frmZIP", "frmTAR");
 
-				Assert.Equal(new[] { ".zip", ".tar", ".tgz", ".gz", ".bz2" }, s_strExts.Where(arcfiler_extension.Module1.df));
+				Assert.Equal(new[] { ".zip", ".tar", ".tgz", ".gz", ".bz2" }, s_strExts.Where(arcfiler_extension.Module1.Is_Related));
 				CRegistry_GetFileType.STFileType stFileType = new CRegistry_GetFileType.STFileType();
 				Assert.True(CRegistry_GetFileType.GetFileType(".zip", stFileType));
 				Assert.Equal("ZIP書庫", stFileType.strFileType);
@@ -96,10 +96,10 @@ namespace arcfiler.Tests
 				}
 
 				Install(false, "frmLHA");
-				Assert.Equal(new[] { ".zip", ".tar", ".tgz", ".gz", ".bz2" }, s_strExts.Where(arcfiler_extension.Module1.df));
+				Assert.Equal(new[] { ".zip", ".tar", ".tgz", ".gz", ".bz2" }, s_strExts.Where(arcfiler_extension.Module1.Is_Related));
 
 				Install(true);
-				Assert.Empty(s_strExts.Where(arcfiler_extension.Module1.df));
+				Assert.Empty(s_strExts.Where(arcfiler_extension.Module1.Is_Related));
 				Assert.Null(Registry.ClassesRoot.OpenSubKey("arcfiler.zip"));
 			}));
 		}

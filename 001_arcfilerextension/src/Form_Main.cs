@@ -41,12 +41,12 @@ namespace arcfiler_extension {
                 // アイコンの登録
                 this.Icon = (System.Drawing.Icon)resApp.GetObject("Application.ico");
                 // 関連付けチェックボックスの状態を表示
-                this.frmLHA.Checked = Module1.df(".lzh");
-                this.frmZIP.Checked = Module1.df(".zip");
-                this.frmCAB.Checked = Module1.df(".cab");
-                this.frm7ZIP.Checked = Module1.df(".7z");
-                this.frmRAR.Checked = Module1.df(".rar");
-                this.frmTAR.Checked = Module1.df(".tar");
+                this.frmLHA.Checked = Module1.Is_Related(".lzh");
+                this.frmZIP.Checked = Module1.Is_Related(".zip");
+                this.frmCAB.Checked = Module1.Is_Related(".cab");
+                this.frm7ZIP.Checked = Module1.Is_Related(".7z");
+                this.frmRAR.Checked = Module1.Is_Related(".rar");
+                this.frmTAR.Checked = Module1.Is_Related(".tar");
             } catch {
                 // Releases whatever InitializeComponent managed to create before the failure; the
                 // exception is still rethrown to the caller.
@@ -77,35 +77,35 @@ namespace arcfiler_extension {
 		private void frmButton_OK_Click(object sender, System.EventArgs e) {
             // 書庫ふぁいら関連付け
             if (this.frmLHA.Checked) {
-                Module1.dc(".lzh", "LHA書庫", "Ext_Lzh.ico");
+                Module1.Relate(".lzh", "LHA書庫", "Ext_Lzh.ico");
             } else {
-                Module1.de(".lzh");
+                Module1.Unrelate(".lzh");
             }
             if (this.frmZIP.Checked) {
-                Module1.dc(".zip", "ZIP書庫", "Ext_Zip.ico");
+                Module1.Relate(".zip", "ZIP書庫", "Ext_Zip.ico");
             } else {
-                Module1.de(".zip");
+                Module1.Unrelate(".zip");
             }
             if (this.frmCAB.Checked) {
-                Module1.dc(".cab", "CAB書庫", "Ext_Cab.ico");
+                Module1.Relate(".cab", "CAB書庫", "Ext_Cab.ico");
             } else {
-                Module1.de(".cab");
+                Module1.Unrelate(".cab");
             }
             if (this.frm7ZIP.Checked) {
-                Module1.dc(".7z", "7-ZIP書庫", "Ext_7-Zip.ico");
+                Module1.Relate(".7z", "7-ZIP書庫", "Ext_7-Zip.ico");
             } else {
-                Module1.de(".7z");
+                Module1.Unrelate(".7z");
             }
             if (this.frmRAR.Checked) {
-                Module1.dc(".rar", "RAR書庫", "Ext_Rar.ico");
+                Module1.Relate(".rar", "RAR書庫", "Ext_Rar.ico");
             } else {
-                Module1.de(".rar");
+                Module1.Unrelate(".rar");
             }
             // Unlike the types above, TAR passes no extension, description or icon name.
             if (this.frmTAR.Checked) {
-                Module1.dl();
+                Module1.Relate_Tar();
             } else {
-                Module1.dx();
+                Module1.Unrelate_Tar();
             }
             // The button's DialogResult is OK, so a caller using ShowDialog sees OK after this
             // close.

@@ -27,13 +27,13 @@ namespace arcfiler_extension {
         /// <summary>
         /// Whether the extension is associated with arcfiler now.
         /// </summary>
-        public static bool df(string strExt) {
+        public static bool Is_Related(string strExt) {
             using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(strExt)) {
                 return key != null && ProgId(strExt).Equals(key.GetValue(""));
             }
         }
 
-        public static void dc(string strExt, string strTypeName, string strIconFileName) {
+        public static void Relate(string strExt, string strTypeName, string strIconFileName) {
             string strDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(ProgId(strExt))) {
                 key.SetValue("", strTypeName);
@@ -52,8 +52,8 @@ namespace arcfiler_extension {
         /// <summary>
         /// Removes the association where it is arcfiler's; an extension key left empty goes too.
         /// </summary>
-        public static void de(string strExt) {
-            if (!df(strExt)) {
+        public static void Unrelate(string strExt) {
+            if (!Is_Related(strExt)) {
                 return;
             }
             using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(strExt, true)) {
@@ -65,15 +65,15 @@ namespace arcfiler_extension {
             Registry.ClassesRoot.DeleteSubKeyTree(ProgId(strExt), false);
         }
 
-        public static void dl() {
+        public static void Relate_Tar() {
             foreach (string strExt in strTarExts) {
-                dc(strExt, "TAR書庫", "Ext_Tar.ico");
+                Relate(strExt, "TAR書庫", "Ext_Tar.ico");
             }
         }
 
-        public static void dx() {
+        public static void Unrelate_Tar() {
             foreach (string strExt in strTarExts) {
-                de(strExt);
+                Unrelate(strExt);
             }
         }
     }

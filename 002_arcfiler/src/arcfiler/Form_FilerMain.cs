@@ -124,43 +124,43 @@ namespace arcfiler
 				// Images are looked for in a "resource" folder next to the executable, with rm
 				// passed along as well.
 				string sImageDir = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)+@"\resource\";
-				Module1.qw(this.frmMenu_File_New, sImageDir, rm, "File_New.png");
-				Module1.qw(this.frmMenu_File_Open, sImageDir, rm, "File_Open.png");
-				Module1.qw(this.frmMenu_File_Save, sImageDir, rm, "File_Save.png");
-				Module1.qw(this.frmMenu_Edit_Arc_Thaw, sImageDir, rm, "Edit_Arc_Thaw.png");
-				Module1.qw(this.frmMenu_Edit_Arc_Add, sImageDir, rm, "Edit_Arc_Add.png");
-				Module1.qw(this.frmMenu_Edit_Select_Thaw, sImageDir, rm, "Edit_Select_Thaw.png");
-				Module1.qw(this.frmMenu_Edit_Select_Open, sImageDir, rm, "Edit_Select_Open.png");
-				Module1.qw(this.frmMenu_Edit_Select_Rename, sImageDir, rm, "Edit_Select_Rename.png");
-				Module1.qw(this.frmMenu_Edit_Select_Delete, sImageDir, rm, "Edit_Select_Delete.png");
-				Module1.qw(this.frmMenu_Edit_Arc_Check, sImageDir, rm, "Edit_Arc_Check.png");
-				Module1.qw(this.frmMenu_Option_Option, sImageDir, rm, "Option_Option.png");
+				Module1.Set_Image(this.frmMenu_File_New, sImageDir, rm, "File_New.png");
+				Module1.Set_Image(this.frmMenu_File_Open, sImageDir, rm, "File_Open.png");
+				Module1.Set_Image(this.frmMenu_File_Save, sImageDir, rm, "File_Save.png");
+				Module1.Set_Image(this.frmMenu_Edit_Arc_Thaw, sImageDir, rm, "Edit_Arc_Thaw.png");
+				Module1.Set_Image(this.frmMenu_Edit_Arc_Add, sImageDir, rm, "Edit_Arc_Add.png");
+				Module1.Set_Image(this.frmMenu_Edit_Select_Thaw, sImageDir, rm, "Edit_Select_Thaw.png");
+				Module1.Set_Image(this.frmMenu_Edit_Select_Open, sImageDir, rm, "Edit_Select_Open.png");
+				Module1.Set_Image(this.frmMenu_Edit_Select_Rename, sImageDir, rm, "Edit_Select_Rename.png");
+				Module1.Set_Image(this.frmMenu_Edit_Select_Delete, sImageDir, rm, "Edit_Select_Delete.png");
+				Module1.Set_Image(this.frmMenu_Edit_Arc_Check, sImageDir, rm, "Edit_Arc_Check.png");
+				Module1.Set_Image(this.frmMenu_Option_Option, sImageDir, rm, "Option_Option.png");
 
-				Module1.qw(this.frmToolBar_File_New, sImageDir, rm, "File_New.png");
-				Module1.qw(this.frmToolBar_File_Open, sImageDir, rm, "File_Open.png");
-				Module1.qw(this.frmToolBar_File_Save, sImageDir, rm, "File_Save.png");
-				Module1.qw(this.frmToolBar_Edit_Arc_Thaw, sImageDir, rm, "Edit_Arc_Thaw.png");
-				Module1.qw(this.frmToolBar_Edit_Arc_Add, sImageDir, rm, "Edit_Arc_Add.png");
-				Module1.qw(this.frmToolBar_Edit_Select_Thow, sImageDir, rm, "Edit_Select_Thaw.png");
-				Module1.qw(this.frmToolBar_Edit_Select_Open, sImageDir, rm, "Edit_Select_Open.png");
-				Module1.qw(this.frmToolBar_Edit_Select_Rename, sImageDir, rm, "Edit_Select_Rename.png");
-				Module1.qw(this.frmToolBar_Edit_Select_Delete, sImageDir, rm, "Edit_Select_Delete.png");
-				Module1.qw(this.frmToolBar_Edit_Arc_Check, sImageDir, rm, "Edit_Arc_Check.png");
-				Module1.qw(this.frmToolBar_Option_Option, sImageDir, rm, "Option_Option.png");
+				Module1.Set_Image(this.frmToolBar_File_New, sImageDir, rm, "File_New.png");
+				Module1.Set_Image(this.frmToolBar_File_Open, sImageDir, rm, "File_Open.png");
+				Module1.Set_Image(this.frmToolBar_File_Save, sImageDir, rm, "File_Save.png");
+				Module1.Set_Image(this.frmToolBar_Edit_Arc_Thaw, sImageDir, rm, "Edit_Arc_Thaw.png");
+				Module1.Set_Image(this.frmToolBar_Edit_Arc_Add, sImageDir, rm, "Edit_Arc_Add.png");
+				Module1.Set_Image(this.frmToolBar_Edit_Select_Thow, sImageDir, rm, "Edit_Select_Thaw.png");
+				Module1.Set_Image(this.frmToolBar_Edit_Select_Open, sImageDir, rm, "Edit_Select_Open.png");
+				Module1.Set_Image(this.frmToolBar_Edit_Select_Rename, sImageDir, rm, "Edit_Select_Rename.png");
+				Module1.Set_Image(this.frmToolBar_Edit_Select_Delete, sImageDir, rm, "Edit_Select_Delete.png");
+				Module1.Set_Image(this.frmToolBar_Edit_Arc_Check, sImageDir, rm, "Edit_Arc_Check.png");
+				Module1.Set_Image(this.frmToolBar_Option_Option, sImageDir, rm, "Option_Option.png");
 
-				Module1.qw(this.frmTreeView_Menu_Select_Thaw_Include_SubFolder, sImageDir, rm, "Edit_Select_Thaw.png");
-				Module1.qw(this.frmTreeView_Menu_Select_Thaw_Only_CurrentFolder, sImageDir, rm, "Edit_Select_Thaw.png");
-				Module1.qw(this.frmTreeView_Menu_Select_Rename, sImageDir, rm, "Edit_Select_Rename.png");
-				Module1.qw(this.frmTreeView_Menu_Select_Delete, sImageDir, rm, "Edit_Select_Delete.png");
-				Module1.qw(this.frmListView_Menu_Select_Thaw, sImageDir, rm, "Edit_Select_Thaw.png");
-				Module1.qw(this.frmListView_Menu_Select_Open, sImageDir, rm, "Edit_Select_Open.png");
-				Module1.qw(this.frmListView_Menu_Select_Rename, sImageDir, rm, "Edit_Select_Rename.png");
-				Module1.qw(this.frmListView_Menu_Select_Delete, sImageDir, rm, "Edit_Select_Delete.png");
+				Module1.Set_Image(this.frmTreeView_Menu_Select_Thaw_Include_SubFolder, sImageDir, rm, "Edit_Select_Thaw.png");
+				Module1.Set_Image(this.frmTreeView_Menu_Select_Thaw_Only_CurrentFolder, sImageDir, rm, "Edit_Select_Thaw.png");
+				Module1.Set_Image(this.frmTreeView_Menu_Select_Rename, sImageDir, rm, "Edit_Select_Rename.png");
+				Module1.Set_Image(this.frmTreeView_Menu_Select_Delete, sImageDir, rm, "Edit_Select_Delete.png");
+				Module1.Set_Image(this.frmListView_Menu_Select_Thaw, sImageDir, rm, "Edit_Select_Thaw.png");
+				Module1.Set_Image(this.frmListView_Menu_Select_Open, sImageDir, rm, "Edit_Select_Open.png");
+				Module1.Set_Image(this.frmListView_Menu_Select_Rename, sImageDir, rm, "Edit_Select_Rename.png");
+				Module1.Set_Image(this.frmListView_Menu_Select_Delete, sImageDir, rm, "Edit_Select_Delete.png");
 
 				// Both tree images are added to the image list before the keys below are set. The
 				// keys must match these file names exactly.
-				Module1.qw(this.frmTreeView_ImageList, sImageDir, rm, "Tree_Close.png");
-				Module1.qw(this.frmTreeView_ImageList, sImageDir, rm, "Tree_Open.png");
+				Module1.Set_Image(this.frmTreeView_ImageList, sImageDir, rm, "Tree_Close.png");
+				Module1.Set_Image(this.frmTreeView_ImageList, sImageDir, rm, "Tree_Open.png");
 				// Closed folders use the first key and the selected folder uses the second, which
 				// overrides the index 0 set by the designer.
 				this.frmTreeView.ImageKey = "Tree_Close.png";

@@ -14,7 +14,7 @@ namespace arcfiler
 		/// <summary>
 		/// Gives a menu or toolbar item its picture.
 		/// </summary>
-		public static void qw(ToolStripItem frmItem, string strImageDir, ResourceManager rm, string strName)
+		public static void Set_Image(ToolStripItem frmItem, string strImageDir, ResourceManager rm, string strName)
 		{
 			frmItem.Image = LoadImage(strImageDir, rm, strName);
 		}
@@ -22,7 +22,7 @@ namespace arcfiler
 		/// <summary>
 		/// Adds the picture to the image list under the key strName.
 		/// </summary>
-		public static void qw(ImageList frmImageList, string strImageDir, ResourceManager rm, string strName)
+		public static void Set_Image(ImageList frmImageList, string strImageDir, ResourceManager rm, string strName)
 		{
 			frmImageList.Images.Add(strName, LoadImage(strImageDir, rm, strName));
 		}
