@@ -630,21 +630,21 @@ namespace arcfiler
             i = 0;
             foreach (ListViewItem frmListViewItem in m_frmListView.SelectedItems)
             {
-                String strOrignalFilePath = frmListViewItem.Name;
+                String strOriginalFilePath = frmListViewItem.Name;
 
-                strOriginalFilePaths[i] = strOrignalFilePath;
+                strOriginalFilePaths[i] = strOriginalFilePath;
 
                 // Archive paths begin with '/', so the temp folder is stripped of its trailing
                 // separator before they are joined. "C:\T\abc\" plus "/dir/a.txt" becomes
                 // "C:\T\abc\dir\a.txt".
                 strArchiveTempFilePaths[i] = strArchiveTempDirectory_Stripped +
-                    strOrignalFilePath.Replace('/', '\\');
+                    strOriginalFilePath.Replace('/', '\\');
 
                 // Only the last segment of the archive path is kept, so every selected file lands
                 // directly in the chosen folder and any archive subfolders are flattened.
                 // "/dir/a.txt" becomes "<dest>\a.txt".
                 strExtractFilePaths[i] = strExtractTempFolderPath +
-                    strOrignalFilePath.Substring(strOrignalFilePath.LastIndexOf('/') + 1);
+                    strOriginalFilePath.Substring(strOriginalFilePath.LastIndexOf('/') + 1);
 
                 ++i;
             }
@@ -844,12 +844,12 @@ namespace arcfiler
 
             for (i = 0; i < nSelectedCount; ++i) 
             {
-                string strOrignalFilePath = m_frmListView.SelectedItems[i].Name;
+                string strOriginalFilePath = m_frmListView.SelectedItems[i].Name;
 
-                strOriginalFilePaths[i] = strOrignalFilePath;
+                strOriginalFilePaths[i] = strOriginalFilePath;
 
                 strArchiveTempFilePaths[i] = strArchiveTempDirectory_Stripped +
-                    strOrignalFilePath.Replace('/', '\\');
+                    strOriginalFilePath.Replace('/', '\\');
             }
 
             m_pcArchive_Driver.Extract(
@@ -969,10 +969,10 @@ namespace arcfiler
             nIndex = 0;
             foreach (ListViewItem frmListViewItem in pcSelectedItems)
             {
-                String strOrignalFilePath = frmListViewItem.Name;
+                String strOriginalFilePath = frmListViewItem.Name;
 
                 strArchiveTempFilePaths[nIndex] = strDragTempDirectory_Stripped +
-                    strOrignalFilePath.Replace('/', '\\');
+                    strOriginalFilePath.Replace('/', '\\');
 
                 // The drag is refused outright if any selected item would resolve outside the drag
                 // temp folder.
@@ -981,7 +981,7 @@ namespace arcfiler
                     return DragDropEffects.None;
                 }
 
-                strOriginalFilePaths[nIndex] = strOrignalFilePath;
+                strOriginalFilePaths[nIndex] = strOriginalFilePath;
 
                 ++nIndex;
             }
@@ -1111,7 +1111,7 @@ namespace arcfiler
                 DropDownItems["frmMenu_Edit_SelectAll"].Enabled = D_FALSE;
 
             // ファイルの解凍
-            m_frmToolStrip.Items["frmToolBar_Edit_Select_Thow"].Enabled = D_FALSE;
+            m_frmToolStrip.Items["frmToolBar_Edit_Select_Thaw"].Enabled = D_FALSE;
             ((ToolStripMenuItem)m_frmMenuStrip.Items["frmMenu_Edit"]).
                 DropDownItems["frmMenu_Edit_Select_Thaw"].Enabled = D_FALSE;
 
@@ -1180,7 +1180,7 @@ namespace arcfiler
                     DropDownItems["frmMenu_Edit_SelectAll"].Enabled = D_TRUE;
 
                 // ファイルの解凍
-                m_frmToolStrip.Items["frmToolBar_Edit_Select_Thow"].Enabled = stProperty.bExtract;
+                m_frmToolStrip.Items["frmToolBar_Edit_Select_Thaw"].Enabled = stProperty.bExtract;
                 ((ToolStripMenuItem)m_frmMenuStrip.Items["frmMenu_Edit"]).
                     DropDownItems["frmMenu_Edit_Select_Thaw"].Enabled = stProperty.bExtract;
 

@@ -54,7 +54,7 @@ namespace arcfiler
 
 				// Extracting a selection and opening with a viewer both need extraction, so they
 				// follow bExtract and not a separate flag.
-				m_frmToolStrip.Items[				 "frmToolBar_Edit_Select_Thow"				].Enabled = pstProperty.bExtract;
+				m_frmToolStrip.Items[				 "frmToolBar_Edit_Select_Thaw"				].Enabled = pstProperty.bExtract;
 				( (ToolStripMenuItem)m_frmMenuStrip.Items[ "frmMenu_Edit"					] ).DropDownItems[ "frmMenu_Edit_Select_Extract"			].Enabled = pstProperty.bExtract;
 				m_frmTreeView_ContextMenuStrip.Items[	 "frmTreeView_Menu_Select_Extract_Include_SubFolder"	].Enabled = pstProperty.bExtract;
 				m_frmTreeView_ContextMenuStrip.Items[	 "frmTreeView_Menu_Select_Extract_Only_CurrentFolder"	].Enabled = pstProperty.bExtract;
@@ -93,7 +93,7 @@ namespace arcfiler
 
 			( (ToolStripMenuItem)m_frmMenuStrip.Items[ "frmMenu_Edit"					] ).DropDownItems[ "frmMenu_Edit_SelectAll"					].Enabled = false;
 
-			m_frmToolStrip.Items[				 "frmToolBar_Edit_Select_Thow"				].Enabled = false;
+			m_frmToolStrip.Items[				 "frmToolBar_Edit_Select_Thaw"				].Enabled = false;
 			( (ToolStripMenuItem)m_frmMenuStrip.Items[ "frmMenu_Edit"					] ).DropDownItems[ "frmMenu_Edit_Select_Extract"			].Enabled = false;
 			m_frmTreeView_ContextMenuStrip.Items[	 "frmTreeView_Menu_Select_Extract_Include_SubFolder"	].Enabled = false;
 			m_frmTreeView_ContextMenuStrip.Items[	 "frmTreeView_Menu_Select_Extract_Only_CurrentFolder"	].Enabled = false;

@@ -86,7 +86,7 @@ namespace arcfiler
 			m_frmStatusStrip.Items[ 0 ].Text	= String.Format( "選択 {0:n0} 個, {1:n0} byte", nFiles, llSizes );
 		}
 
-		public void Update_DerectoryFiles( int nFiles, long llSizes )
+		public void Update_DirectoryFiles( int nFiles, long llSizes )
 		{
 			m_frmStatusStrip.Items[ 1 ].Text	= String.Format( "フォルダ {0:n0} 個, {1:n0} byte", nFiles, llSizes );
 		}

@@ -211,7 +211,7 @@ namespace arcfiler
 			m_pcStatusBar.Update_SelectFiles(0, 0);
 
 			// 選択したディレクトリのファイル総数表示
-			m_pcStatusBar.Update_DerectoryFiles(nDirectoryFileCount, lDirectoryFileSize);
+			m_pcStatusBar.Update_DirectoryFiles(nDirectoryFileCount, lDirectoryFileSize);
 
 			/* アーカイブ全体のファイルサイズ、圧縮サイズ、平均圧縮率表示 */
 			pcArchive = m_pcArchive;
@@ -409,14 +409,14 @@ namespace arcfiler
 			//ウインドウの配置
 			if (pcConfig.pcView.pcRestoreBound.pcWindow.bPosition == bTrue)
 			{
-				// Both the normal and the restore location go to Set_Posision together with the
+				// Both the normal and the restore location go to Set_Position together with the
 				// saved state, and it picks between them.
 				System.Drawing.Point pRestore
 					= pcConfig.pcView.pcRestoreBound.pcWindow.stRestoreBounds.Location;
 				System.Drawing.Point pNormal
 					= m_pcConfig.pcView.pcRestoreBound.pcWindow.stBounds.Location;
 
-				m_pcWindow.Set_Posision(pNormal,
+				m_pcWindow.Set_Position(pNormal,
 					                    pRestore,
 					                    m_pcConfig.pcView.pcRestoreBound.pcWindow.eWindowState);
 			}

@@ -70,7 +70,7 @@ namespace arcfiler
 
 			// Position and size are set separately through BoundsSpecified, so each call leaves
 			// the other part of the bounds unchanged.
-			Set_Posision( stPoint, stRestorePoint, eWindowState );
+			Set_Position( stPoint, stRestorePoint, eWindowState );
 
 			stSize				= stBounds.Size;
 			stRestoreSize		= stRestoreBounds.Size;
@@ -78,7 +78,7 @@ namespace arcfiler
 			Set_Size( stSize, stRestoreSize, eWindowState );
 		}
 
-		public void Set_Posision( Point stPoint, Point stRestorePoint, FormWindowState eWindowState )
+		public void Set_Position( Point stPoint, Point stRestorePoint, FormWindowState eWindowState )
 		{
 			if( eWindowState == FormWindowState.Normal )
 			{

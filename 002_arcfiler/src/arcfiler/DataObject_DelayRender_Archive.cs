@@ -30,14 +30,14 @@ namespace arcfiler
         public DataObject_DelayRender_Archive(
                 string format, Object data,
                 CForm_FilerMain_Driver pcDriver,
-                string[] strExractFiles,
+                string[] strExtractFiles,
                 string strExtractDirectory)
             : base(format, data)
         {
             // Only the file list and target folder are stored; nothing is extracted until the drop
             // target requests the data.
             m_pcDriver          = pcDriver;
-            m_strExtractFiles   = strExractFiles;
+            m_strExtractFiles   = strExtractFiles;
             m_strExtractDirectory = strExtractDirectory;
         }
 

@@ -112,12 +112,12 @@ namespace arcfiler
                         bUseUserTempDirectory;
 
                 ((TextBox)pfrmTempDirectoryControl.Controls[
-                        "frmUserTempDirectroy"])
+                        "frmUserTempDirectory"])
                         .Enabled = m_pstConfig.pstGeneral.
                         bUseUserTempDirectory;
 
                 ((TextBox)pfrmTempDirectoryControl.Controls[
-                        "frmUserTempDirectroy"])
+                        "frmUserTempDirectory"])
                         .Text = m_pstConfig.pstGeneral.
                         strUserTempDirectory;
 
@@ -295,7 +295,7 @@ namespace arcfiler
                     "frmUseUserTempDirectory"]).Checked;
             m_pstConfig.pstGeneral.strUserTempDirectory = ((TextBox)
                     pfrmTempDirectoryControl.Controls[
-                    "frmUserTempDirectroy"]).Text;
+                    "frmUserTempDirectory"]).Text;
 
 
             pfrmPage = frmPageBase.Controls["frmExtract"];

@@ -65,7 +65,7 @@ namespace arcfiler
 		private System.Windows.Forms.ToolStripButton frmToolBar_Edit_Arc_Thaw;
 		private System.Windows.Forms.ToolStripButton frmToolBar_Edit_Arc_Add;
 		private System.Windows.Forms.ToolStripSeparator MainToolBar_Separator1;
-		private System.Windows.Forms.ToolStripButton frmToolBar_Edit_Select_Thow;
+		private System.Windows.Forms.ToolStripButton frmToolBar_Edit_Select_Thaw;
 		private System.Windows.Forms.ToolStripButton frmToolBar_Edit_Select_Rename;
 		private System.Windows.Forms.ToolStripButton frmToolBar_Edit_Select_Delete;
 		private System.Windows.Forms.ToolStripSeparator MainToolBar_Separator2;
@@ -141,7 +141,7 @@ namespace arcfiler
 				Module1.Set_Image(this.frmToolBar_File_Save, sImageDir, rm, "File_Save.png");
 				Module1.Set_Image(this.frmToolBar_Edit_Arc_Thaw, sImageDir, rm, "Edit_Arc_Thaw.png");
 				Module1.Set_Image(this.frmToolBar_Edit_Arc_Add, sImageDir, rm, "Edit_Arc_Add.png");
-				Module1.Set_Image(this.frmToolBar_Edit_Select_Thow, sImageDir, rm, "Edit_Select_Thaw.png");
+				Module1.Set_Image(this.frmToolBar_Edit_Select_Thaw, sImageDir, rm, "Edit_Select_Thaw.png");
 				Module1.Set_Image(this.frmToolBar_Edit_Select_Open, sImageDir, rm, "Edit_Select_Open.png");
 				Module1.Set_Image(this.frmToolBar_Edit_Select_Rename, sImageDir, rm, "Edit_Select_Rename.png");
 				Module1.Set_Image(this.frmToolBar_Edit_Select_Delete, sImageDir, rm, "Edit_Select_Delete.png");
@@ -397,9 +397,9 @@ namespace arcfiler
 		}
 
 		/// <summary>
-		/// frmToolBar_Edit_Select_Thow.Click 時発生
+		/// frmToolBar_Edit_Select_Thaw.Click 時発生
 		/// </summary>
-        protected void frmToolBar_Edit_Select_Thow_Click(object sender, System.EventArgs e)
+        protected void frmToolBar_Edit_Select_Thaw_Click(object sender, System.EventArgs e)
         {
 			frmMenu_Edit_Select_Thaw_Click(sender,e);
 		}
@@ -784,7 +784,7 @@ namespace arcfiler
 			this.frmToolBar_Edit_Arc_Thaw = new System.Windows.Forms.ToolStripButton();
 			this.frmToolBar_Edit_Arc_Add = new System.Windows.Forms.ToolStripButton();
 			this.MainToolBar_Separator1 = new System.Windows.Forms.ToolStripSeparator();
-			this.frmToolBar_Edit_Select_Thow = new System.Windows.Forms.ToolStripButton();
+			this.frmToolBar_Edit_Select_Thaw = new System.Windows.Forms.ToolStripButton();
 			this.frmToolBar_Edit_Select_Open = new System.Windows.Forms.ToolStripSplitButton();
 			this.frmToolBar_Edit_Select_Rename = new System.Windows.Forms.ToolStripButton();
 			this.frmToolBar_Edit_Select_Delete = new System.Windows.Forms.ToolStripButton();
@@ -1342,7 +1342,7 @@ namespace arcfiler
             this.frmToolBar_Edit_Arc_Thaw,
             this.frmToolBar_Edit_Arc_Add,
             this.MainToolBar_Separator1,
-            this.frmToolBar_Edit_Select_Thow,
+            this.frmToolBar_Edit_Select_Thaw,
             this.frmToolBar_Edit_Select_Open,
             this.frmToolBar_Edit_Select_Rename,
             this.frmToolBar_Edit_Select_Delete,
@@ -1407,15 +1407,15 @@ namespace arcfiler
 			this.MainToolBar_Separator1.Name = "MainToolBar_Separator1";
 			this.MainToolBar_Separator1.Size = new System.Drawing.Size(6, 25);
 			// 
-			// frmToolBar_Edit_Select_Thow
+			// frmToolBar_Edit_Select_Thaw
 			// 
-			this.frmToolBar_Edit_Select_Thow.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.frmToolBar_Edit_Select_Thow.Enabled = false;
-			this.frmToolBar_Edit_Select_Thow.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.frmToolBar_Edit_Select_Thow.Name = "frmToolBar_Edit_Select_Thow";
-			this.frmToolBar_Edit_Select_Thow.Size = new System.Drawing.Size(23, 22);
-			this.frmToolBar_Edit_Select_Thow.Text = "選択ファイルを解凍";
-			this.frmToolBar_Edit_Select_Thow.Click += new System.EventHandler(this.frmToolBar_Edit_Select_Thow_Click);
+			this.frmToolBar_Edit_Select_Thaw.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.frmToolBar_Edit_Select_Thaw.Enabled = false;
+			this.frmToolBar_Edit_Select_Thaw.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.frmToolBar_Edit_Select_Thaw.Name = "frmToolBar_Edit_Select_Thaw";
+			this.frmToolBar_Edit_Select_Thaw.Size = new System.Drawing.Size(23, 22);
+			this.frmToolBar_Edit_Select_Thaw.Text = "選択ファイルを解凍";
+			this.frmToolBar_Edit_Select_Thaw.Click += new System.EventHandler(this.frmToolBar_Edit_Select_Thaw_Click);
 			// 
 			// frmToolBar_Edit_Select_Open
 			// 

@@ -781,12 +781,12 @@ namespace arcfiler {
                 // First try the configured folder. If that fails, fall back to the system
                 // temporary folder with the user folder turned off, and try once more. The
                 // fallback is written into the stored settings, so a later Save keeps it.
-                if(Upadate_UserTempDirectory() != bFlag) {
+                if(Update_UserTempDirectory() != bFlag) {
 
                     m_pstGeneral.strUserTempDirectory = Path.GetTempPath();
                     m_pstGeneral.bUseUserTempDirectory = false;
 
-                    if(Upadate_UserTempDirectory() != bFlag) {
+                    if(Update_UserTempDirectory() != bFlag) {
 
                         MessageBox.Show(
                              "このアプリケーションを実行するには、一時ディレクトリへ書き込むことができる必要があります。\n" +
@@ -807,7 +807,7 @@ namespace arcfiler {
             }
 
 
-            public bool Upadate_UserTempDirectory() {
+            public bool Update_UserTempDirectory() {
                 bool bFlag = true;
 
                 // A path that had to be replaced also turns off the user folder. The replacement
@@ -1004,7 +1004,7 @@ namespace arcfiler {
                 return this.Update(null);
             }
 
-            public bool Upadate_ViewerApplications() {
+            public bool Update_ViewerApplications() {
                 m_pcForm.UI_Update_ViewerApplications(m_pstOpen.stViewerApplications);
 
                 return true;

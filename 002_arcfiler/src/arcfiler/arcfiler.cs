@@ -17,7 +17,7 @@ namespace arcfiler
 		private System.Windows.Forms.CheckBox frmFirstFolderOfAllFiles;
 		private System.Windows.Forms.GroupBox frmTempDirectory;
 		private System.Windows.Forms.CheckBox frmUseUserTempDirectory;
-		private System.Windows.Forms.TextBox frmUserTempDirectroy;
+		private System.Windows.Forms.TextBox frmUserTempDirectory;
 		private System.Windows.Forms.Button frmSee;
 		private System.ComponentModel.Container components;
 
@@ -41,7 +41,7 @@ namespace arcfiler
 		/// </summary>
 		private void frmUseUserTempDirectory_CheckedChanged(object sender, System.EventArgs e)
 		{
-			frmUserTempDirectroy.Enabled = frmUseUserTempDirectory.Checked;
+			frmUserTempDirectory.Enabled = frmUseUserTempDirectory.Checked;
 		}
 
 		private void frmSee_Click(object sender, System.EventArgs e)
@@ -50,18 +50,18 @@ namespace arcfiler
 			l_Dlg.Description = "一時フォルダを指定してください。";
 			l_Dlg.RootFolder = Environment.SpecialFolder.Desktop;
 			l_Dlg.ShowNewFolderButton = true;
-			l_Dlg.SelectedPath = frmUserTempDirectroy.Text;
+			l_Dlg.SelectedPath = frmUserTempDirectory.Text;
 			// Always appends a backslash, so a chosen path leaves the box ending in a separator;
 			// choosing a drive root gives a doubled one. Starting from the box's text makes the
 			// dialog open at the current choice.
-			if(l_Dlg.ShowDialog(this) == DialogResult.OK) frmUserTempDirectroy.Text = l_Dlg.SelectedPath + '\\';
+			if(l_Dlg.ShowDialog(this) == DialogResult.OK) frmUserTempDirectory.Text = l_Dlg.SelectedPath + '\\';
 		}
 		private void InitializeComponent()
 		{
 			this.frmGeneral = new System.Windows.Forms.GroupBox();
 			this.frmTempDirectory = new System.Windows.Forms.GroupBox();
 			this.frmUseUserTempDirectory = new System.Windows.Forms.CheckBox();
-			this.frmUserTempDirectroy = new System.Windows.Forms.TextBox();
+			this.frmUserTempDirectory = new System.Windows.Forms.TextBox();
 			this.frmSee = new System.Windows.Forms.Button();
 			this.frmRestoreWindowSize = new System.Windows.Forms.CheckBox();
 			this.frmListViewRowsPluralColor = new System.Windows.Forms.CheckBox();
@@ -92,7 +92,7 @@ namespace arcfiler
 			// 
 			this.frmTempDirectory.Controls.AddRange(new System.Windows.Forms.Control[] {
 																						   this.frmUseUserTempDirectory,
-																						   this.frmUserTempDirectroy,
+																						   this.frmUserTempDirectory,
 																						   this.frmSee});
 			this.frmTempDirectory.Location = new System.Drawing.Point(12, 208);
 			this.frmTempDirectory.Name = "frmTempDirectory";
@@ -112,12 +112,12 @@ namespace arcfiler
 			this.frmUseUserTempDirectory.UseVisualStyleBackColor = true;
 			this.frmUseUserTempDirectory.CheckedChanged += new System.EventHandler(this.frmUseUserTempDirectory_CheckedChanged);
 			// 
-			// frmUserTempDirectroy
+			// frmUserTempDirectory
 			// 
-			this.frmUserTempDirectroy.Location = new System.Drawing.Point(11, 40);
-			this.frmUserTempDirectroy.Name = "frmUserTempDirectroy";
-			this.frmUserTempDirectroy.Size = new System.Drawing.Size(350, 19);
-			this.frmUserTempDirectroy.TabIndex = 1;
+			this.frmUserTempDirectory.Location = new System.Drawing.Point(11, 40);
+			this.frmUserTempDirectory.Name = "frmUserTempDirectory";
+			this.frmUserTempDirectory.Size = new System.Drawing.Size(350, 19);
+			this.frmUserTempDirectory.TabIndex = 1;
 			// 
 			// frmSee
 			// 
