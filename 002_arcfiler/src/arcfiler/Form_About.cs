@@ -98,10 +98,9 @@ namespace arcfiler
         /// </summary>
         private void Internal_Dispose()
         {
-            System.ComponentModel.Container pfrmContainerMem = this.components;
-            if (pfrmContainerMem != null)
+            if (this.components != null)
             {
-                pfrmContainerMem.Dispose();
+                this.components.Dispose();
             }
         }
 
@@ -144,41 +143,34 @@ namespace arcfiler
             this.label1 = new Label();
             this.label2 = new Label();
             this.frmClose = new Button();
-            PictureBox pfrmPictureBoxMem = new PictureBox();
-            this.frmIcon = pfrmPictureBoxMem;
-            ((System.ComponentModel.ISupportInitialize)(pfrmPictureBoxMem)).BeginInit();
+            this.frmIcon = new PictureBox();
+            ((System.ComponentModel.ISupportInitialize)(this.frmIcon)).BeginInit();
             this.SuspendLayout();
             // 
             // frmApplicationName
             // 
             this.frmApplicationName.AutoSize = true;
-            Point point1 = new Point(68, 9);
-            this.frmApplicationName.Location = point1;
+            this.frmApplicationName.Location = new Point(68, 9);
             this.frmApplicationName.Name = "frmApplicationName";
-            Size size1 = new Size(86, 12);
-            this.frmApplicationName.Size = size1;
+            this.frmApplicationName.Size = new Size(86, 12);
             this.frmApplicationName.TabIndex = 1;
             this.frmApplicationName.Text = "アプリケーション名";
             // 
             // frmCopyright
             // 
             this.frmCopyright.AutoSize = true;
-            Point point2 = new Point(68, 21);
-            this.frmCopyright.Location = point2;
+            this.frmCopyright.Location = new Point(68, 21);
             this.frmCopyright.Name = "frmCopyright";
-            Size size2 = new Size(54, 12);
-            this.frmCopyright.Size = size2;
+            this.frmCopyright.Size = new Size(54, 12);
             this.frmCopyright.TabIndex = 2;
             this.frmCopyright.Text = "Copyright";
             // 
             // frmWebURL
             // 
             this.frmWebURL.AutoSize = true;
-            Point point3 = new Point(183, 42);
-            this.frmWebURL.Location = point3;
+            this.frmWebURL.Location = new Point(183, 42);
             this.frmWebURL.Name = "frmWebURL";
-            Size size3 = new Size(83, 12);
-            this.frmWebURL.Size = size3;
+            this.frmWebURL.Size = new Size(83, 12);
             this.frmWebURL.TabIndex = 4;
             this.frmWebURL.TabStop = true;
             this.frmWebURL.Text = "WebPageのURL";
@@ -187,11 +179,9 @@ namespace arcfiler
             // frmWebEMAIL
             // 
             this.frmWebEMAIL.AutoSize = true;
-            Point point4 = new Point(183, 54);
-            this.frmWebEMAIL.Location = point4;
+            this.frmWebEMAIL.Location = new Point(183, 54);
             this.frmWebEMAIL.Name = "frmWebEMAIL";
-            Size size4 = new Size(69, 12);
-            this.frmWebEMAIL.Size = size4;
+            this.frmWebEMAIL.Size = new Size(69, 12);
             this.frmWebEMAIL.TabIndex = 6;
             this.frmWebEMAIL.TabStop = true;
             this.frmWebEMAIL.Text = "メールアドレス";
@@ -200,32 +190,26 @@ namespace arcfiler
             // label1
             // 
             this.label1.AutoSize = true;
-            Point point5 = new Point(68, 42);
-            this.label1.Location = point5;
+            this.label1.Location = new Point(68, 42);
             this.label1.Name = "label1";
-            Size size5 = new Size(109, 12);
-            this.label1.Size = size5;
+            this.label1.Size = new Size(109, 12);
             this.label1.TabIndex = 3;
             this.label1.Text = "最新版配布・サポート";
             // 
             // label2
             // 
             this.label2.AutoSize = true;
-            Point point6 = new Point(68, 54);
-            this.label2.Location = point6;
+            this.label2.Location = new Point(68, 54);
             this.label2.Name = "label2";
-            Size size6 = new Size(59, 12);
-            this.label2.Size = size6;
+            this.label2.Size = new Size(59, 12);
             this.label2.TabIndex = 5;
             this.label2.Text = "問い合わせ";
             // 
             // frmClose
             // 
-            Point point7 = new Point(134, 80);
-            this.frmClose.Location = point7;
+            this.frmClose.Location = new Point(134, 80);
             this.frmClose.Name = "frmClose";
-            Size size7 = new Size(75, 23);
-            this.frmClose.Size = size7;
+            this.frmClose.Size = new Size(75, 23);
             this.frmClose.TabIndex = 0;
             this.frmClose.Text = "閉じる";
             this.frmClose.UseVisualStyleBackColor = true;
@@ -233,18 +217,15 @@ namespace arcfiler
             // 
             // frmIcon
             // 
-            Point point8 = new Point(12, 21);
-            this.frmIcon.Location = point8;
+            this.frmIcon.Location = new Point(12, 21);
             this.frmIcon.Name = "frmIcon";
-            Size size8 = new Size(32, 32);
-            this.frmIcon.Size = size8;
+            this.frmIcon.Size = new Size(32, 32);
             this.frmIcon.TabIndex = 3;
             this.frmIcon.TabStop = false;
             // 
             // Form_About
             // 
-            Size size9 = new Size(343, 115);
-            this.ClientSize = size9;
+            this.ClientSize = new Size(343, 115);
             this.Controls.Add(this.frmIcon);
             this.Controls.Add(this.frmClose);
             this.Controls.Add(this.frmWebEMAIL);

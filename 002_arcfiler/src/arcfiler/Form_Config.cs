@@ -229,10 +229,9 @@ namespace arcfiler
         /// </summary>
         private void Internal_Dispose()
         {
-            Container pfrmContainerMem = this.components;
-            if (pfrmContainerMem != null)
+            if (this.components != null)
             {
-                pfrmContainerMem.Dispose();
+                this.components.Dispose();
             }
         }
 
@@ -323,7 +322,7 @@ namespace arcfiler
                     pfrmListViewItemCollection.Count];
 
             for(int nCnt=0 ; nCnt < pfrmListViewItemCollection.Count ;
-                    nCnt = (nCnt + 1))
+                    nCnt++)
             {
                 stViewerApplications[nCnt] = (STConfig.STOpen.VIEWERAPPLICATION)
                         (pfrmListViewItemCollection[nCnt].Tag);
@@ -394,33 +393,27 @@ namespace arcfiler
             // frmTreeView
             // 
             this.frmTreeView.HideSelection = false;
-            Point point1 = new Point(5, 7);
-            this.frmTreeView.Location = point1;
+            this.frmTreeView.Location = new Point(5, 7);
             this.frmTreeView.Name = "frmTreeView";
             this.frmTreeView.ShowPlusMinus = false;
-            Size size1 = new Size(160, 322);
-            this.frmTreeView.Size = size1;
+            this.frmTreeView.Size = new Size(160, 322);
             this.frmTreeView.TabIndex = 0;
             this.frmTreeView.AfterSelect += new TreeViewEventHandler(this.frmTreeView_AfterSelect);
             this.frmTreeView.BeforeSelect += new TreeViewCancelEventHandler(this.frmTreeView_BeforeSelect);
             // 
             // frmPageBase
             // 
-            Point point2 = new Point(171, 7);
-            this.frmPageBase.Location = point2;
+            this.frmPageBase.Location = new Point(171, 7);
             this.frmPageBase.Name = "frmPageBase";
-            Size size2 = new Size(456, 292);
-            this.frmPageBase.Size = size2;
+            this.frmPageBase.Size = new Size(456, 292);
             this.frmPageBase.TabIndex = 1;
             // 
             // frmButton_OK
             // 
             this.frmButton_OK.DialogResult = DialogResult.OK;
-            Point point3 = new Point(374, 306);
-            this.frmButton_OK.Location = point3;
+            this.frmButton_OK.Location = new Point(374, 306);
             this.frmButton_OK.Name = "frmButton_OK";
-            Size size3 = new Size(108, 23);
-            this.frmButton_OK.Size = size3;
+            this.frmButton_OK.Size = new Size(108, 23);
             this.frmButton_OK.TabIndex = 2;
             this.frmButton_OK.Text = "OK";
             this.frmButton_OK.UseVisualStyleBackColor = true;
@@ -429,11 +422,9 @@ namespace arcfiler
             // frmButton_Cancel
             // 
             this.frmButton_Cancel.DialogResult = DialogResult.Cancel;
-            Point point4 = new Point(500, 306);
-            this.frmButton_Cancel.Location = point4;
+            this.frmButton_Cancel.Location = new Point(500, 306);
             this.frmButton_Cancel.Name = "frmButton_Cancel";
-            Size size4 = new Size(108, 23);
-            this.frmButton_Cancel.Size = size4;
+            this.frmButton_Cancel.Size = new Size(108, 23);
             this.frmButton_Cancel.TabIndex = 3;
             this.frmButton_Cancel.Text = "キャンセル";
             this.frmButton_Cancel.UseVisualStyleBackColor = true;
@@ -444,8 +435,7 @@ namespace arcfiler
             this.AcceptButton = this.frmButton_OK;
             this.AutoScaleMode = AutoScaleMode.Inherit;
             this.CancelButton = this.frmButton_Cancel;
-            Size size5 = new Size(634, 335);
-            this.ClientSize = size5;
+            this.ClientSize = new Size(634, 335);
             this.Controls.Add(this.frmButton_Cancel);
             this.Controls.Add(this.frmButton_OK);
             this.Controls.Add(this.frmPageBase);

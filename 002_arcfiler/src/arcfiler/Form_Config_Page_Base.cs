@@ -1,6 +1,4 @@
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Microsoft.VisualC;
 
 namespace arcfiler
 {
@@ -16,15 +14,15 @@ namespace arcfiler
 		public Form_Config_Page_Base()
 		{
 			// The form is disposed only when InitializeComponent does not finish.
-			bool flag = false;
+			bool bInitComponentTrue = false;
 			try
 			{
 				this.InitializeComponent();
-				flag = true;
+				bInitComponentTrue = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!bInitComponentTrue)
 				{
 					base.Dispose(true);
 				}
@@ -33,10 +31,9 @@ namespace arcfiler
 
 		private void DisposeComponents()
 		{
-			System.ComponentModel.Container container = this.components;
-			if (container != null)
+			if (this.components != null)
 			{
-				container.Dispose();
+				this.components.Dispose();
 			}
 		}
 

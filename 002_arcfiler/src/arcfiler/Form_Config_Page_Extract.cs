@@ -80,10 +80,9 @@ namespace arcfiler
         /// </summary>
         private void Internal_Dispose()
         {
-            Container pfrmContainerMem = this.components;
-            if (pfrmContainerMem != null)
+            if (this.components != null)
             {
-                pfrmContainerMem.Dispose();
+                this.components.Dispose();
             }
         }
 
@@ -106,11 +105,9 @@ namespace arcfiler
             this.frmExtract.Controls.Add(this.frmSaveSelectDirectory);
             this.frmExtract.Controls.Add(this.frmTreeViewDragAndDropIncludeSubFolder);
             this.frmExtract.Controls.Add(this.frmExtractAllFilesCreateFolder);
-            Point point2 = new Point(0, 0);
-            this.frmExtract.Location = point2;
+            this.frmExtract.Location = new Point(0, 0);
             this.frmExtract.Name = "frmExtract";
-            Size size2 = new Size(456, 292);
-            this.frmExtract.Size = size2;
+            this.frmExtract.Size = new Size(456, 292);
             this.frmExtract.TabIndex = 0;
             this.frmExtract.TabStop = false;
             this.frmExtract.Text = "解凍";
@@ -118,11 +115,9 @@ namespace arcfiler
             // frmSaveSelectDirectory
             // 
             this.frmSaveSelectDirectory.AutoSize = true;
-            Point point5 = new Point(12, 62);
-            this.frmSaveSelectDirectory.Location = point5;
+            this.frmSaveSelectDirectory.Location = new Point(12, 62);
             this.frmSaveSelectDirectory.Name = "frmSaveSelectDirectory";
-            Size size5 = new Size(283, 16);
-            this.frmSaveSelectDirectory.Size = size5;
+            this.frmSaveSelectDirectory.Size = new Size(283, 16);
             this.frmSaveSelectDirectory.TabIndex = 0;
             this.frmSaveSelectDirectory.Text = "フォルダ選択で解凍先に指定したフォルダを記憶する(&D)";
             this.frmSaveSelectDirectory.UseVisualStyleBackColor = true;
@@ -130,11 +125,9 @@ namespace arcfiler
             // frmTreeViewDragAndDropIncludeSubFolder
             // 
             this.frmTreeViewDragAndDropIncludeSubFolder.AutoSize = true;
-            Point point4 = new Point(12, 40);
-            this.frmTreeViewDragAndDropIncludeSubFolder.Location = point4;
+            this.frmTreeViewDragAndDropIncludeSubFolder.Location = new Point(12, 40);
             this.frmTreeViewDragAndDropIncludeSubFolder.Name = "frmTreeViewDragAndDropIncludeSubFolder";
-            Size size4 = new Size(307, 16);
-            this.frmTreeViewDragAndDropIncludeSubFolder.Size = size4;
+            this.frmTreeViewDragAndDropIncludeSubFolder.Size = new Size(307, 16);
             this.frmTreeViewDragAndDropIncludeSubFolder.TabIndex = 0;
             this.frmTreeViewDragAndDropIncludeSubFolder.Text = "フォルダ(ツリービュー)のD&&D解凍でサブフォルダも解凍する(&S)";
             this.frmTreeViewDragAndDropIncludeSubFolder.UseVisualStyleBackColor = true;
@@ -142,19 +135,16 @@ namespace arcfiler
             // frmExtractAllFilesCreateFolder
             // 
             this.frmExtractAllFilesCreateFolder.AutoSize = true;
-            Point point3 = new Point(12, 18);
-            this.frmExtractAllFilesCreateFolder.Location = point3;
+            this.frmExtractAllFilesCreateFolder.Location = new Point(12, 18);
             this.frmExtractAllFilesCreateFolder.Name = "frmExtractAllFilesCreateFolder";
-            Size size3 = new Size(229, 16);
-            this.frmExtractAllFilesCreateFolder.Size = size3;
+            this.frmExtractAllFilesCreateFolder.Size = new Size(229, 16);
             this.frmExtractAllFilesCreateFolder.TabIndex = 0;
             this.frmExtractAllFilesCreateFolder.Text = "「書庫を解凍」でフォルダを自動生成する(&F)";
             this.frmExtractAllFilesCreateFolder.UseVisualStyleBackColor = true;
             // 
             // Form_Config_Page_Extract
             // 
-            Size size1 = new Size(456, 292);
-            this.ClientSize = size1;
+            this.ClientSize = new Size(456, 292);
             this.Controls.Add(this.frmExtract);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Name = "Form_Config_Page_Extract";

@@ -1,6 +1,4 @@
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Microsoft.VisualC;
 
 namespace arcfiler
 {
@@ -17,15 +15,15 @@ namespace arcfiler
 		{
 			// If InitializeComponent throws, the flag stays false and the form is disposed before
 			// the exception propagates.
-			bool flag = false;
+			bool bInitComponentTrue = false;
 			try
 			{
 				this.InitializeComponent();
-				flag = true;
+				bInitComponentTrue = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!bInitComponentTrue)
 				{
 					base.Dispose(true);
 				}
@@ -34,10 +32,9 @@ namespace arcfiler
 
 		private void DisposeComponents()
 		{
-			System.ComponentModel.Container container = this.components;
-			if (container != null)
+			if (this.components != null)
 			{
-				container.Dispose();
+				this.components.Dispose();
 			}
 		}
 

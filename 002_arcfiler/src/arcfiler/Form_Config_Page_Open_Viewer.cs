@@ -1,7 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Microsoft.VisualC;
 using static arcfiler.STConfig;
 
 namespace arcfiler
@@ -56,18 +54,18 @@ namespace arcfiler
 		{
 			// The flag stays false only if a step below throws. In that case the half-built form
 			// is disposed before the exception leaves the constructor.
-			bool flag = false;
+			bool bInitComponentTrue = false;
 			try
 			{
 				this.InitializeComponent();
 				// The edit controls start disabled until a row whose entry allows overwriting is
 				// selected.
 				this.EnableEditForm(false);
-				flag = true;
+				bInitComponentTrue = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!bInitComponentTrue)
 				{
 					base.Dispose(true);
 				}
@@ -76,10 +74,9 @@ namespace arcfiler
 
 		private void DisposeComponents()
 		{
-			System.ComponentModel.Container container = this.components;
-			if (container != null)
+			if (this.components != null)
 			{
-				container.Dispose();
+				this.components.Dispose();
 			}
 		}
 
@@ -89,13 +86,12 @@ namespace arcfiler
 		/// </summary>
 		private void frmViewerApplications_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
 		{
-			bool @true = true;
 			if (this.frmViewerApplications.SelectedItems.Count > 0)
 			{
 				STOpen.VIEWERAPPLICATION viewerapplication = (STOpen.VIEWERAPPLICATION)e.Item.Tag;
 				// Only entries with bOverwrite set can be edited or removed. Other entries stay
 				// read-only.
-				if (viewerapplication.bOverwrite == @true)
+				if (viewerapplication.bOverwrite)
 				{
 					this.EnableEditForm(true);
 				}
@@ -166,9 +162,9 @@ namespace arcfiler
 				int index = this.frmViewerApplications.SelectedItems[0].Index;
 				if (index > 0)
 				{
-					ListViewItem value = this.frmViewerApplications.Items[index - 1];
-					this.frmViewerApplications.Items.Remove(value);
-					this.frmViewerApplications.Items.Insert(index, value);
+					ListViewItem listViewItem = this.frmViewerApplications.Items[index - 1];
+					this.frmViewerApplications.Items.Remove(listViewItem);
+					this.frmViewerApplications.Items.Insert(index, listViewItem);
 				}
 			}
 		}
@@ -182,9 +178,9 @@ namespace arcfiler
 				// at index, which pushes the selection down by one.
 				if (index < this.frmViewerApplications.Items.Count - 1)
 				{
-					ListViewItem value = this.frmViewerApplications.Items[index + 1];
-					this.frmViewerApplications.Items.Remove(value);
-					this.frmViewerApplications.Items.Insert(index, value);
+					ListViewItem listViewItem = this.frmViewerApplications.Items[index + 1];
+					this.frmViewerApplications.Items.Remove(listViewItem);
+					this.frmViewerApplications.Items.Insert(index, listViewItem);
 				}
 			}
 		}
@@ -216,9 +212,8 @@ namespace arcfiler
 
 		private void frmSee_Click(object sender, EventArgs e)
 		{
-			string text = "実行ファイル(*.exe)|*.exe|全てのファイル(*.*)|*.*";
 			OpenFileDialog openFileDialog = new OpenFileDialog();
-			openFileDialog.Filter = text;
+			openFileDialog.Filter = "実行ファイル(*.exe)|*.exe|全てのファイル(*.*)|*.*";
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.frmFilePath.Text = openFileDialog.FileName;

@@ -1,6 +1,4 @@
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Microsoft.VisualC;
 
 namespace arcfiler
 {
@@ -36,15 +34,15 @@ namespace arcfiler
 		{
 			// A failed InitializeComponent leaves the flag false, so the partly built form is
 			// disposed.
-			bool flag = false;
+			bool bInitComponentTrue = false;
 			try
 			{
 				this.InitializeComponent();
-				flag = true;
+				bInitComponentTrue = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!bInitComponentTrue)
 				{
 					base.Dispose(true);
 				}
@@ -53,10 +51,9 @@ namespace arcfiler
 
 		private void DisposeComponents()
 		{
-			System.ComponentModel.Container container = this.components;
-			if (container != null)
+			if (this.components != null)
 			{
-				container.Dispose();
+				this.components.Dispose();
 			}
 		}
 

@@ -31,8 +31,7 @@ namespace arcfiler
 		/// </summary>
 		private void m_OnDispose()
 		{
-			System.ComponentModel.Container l_Component = components;
-			if(l_Component != null)	l_Component.Dispose();
+			if(components != null)	components.Dispose();
 		}
 
 		/// <summary>
@@ -224,8 +223,7 @@ namespace arcfiler
 		}
 		private void m_OnDispose()
 		{
-			System.ComponentModel.Container l_Component = components;
-			if(l_Component != null)	l_Component.Dispose();
+			if(components != null)	components.Dispose();
 		}
 		private void InitializeComponent()
 		{
@@ -303,8 +301,7 @@ namespace arcfiler
 		}
 		private void m_OnDispose()
 		{
-			System.ComponentModel.Container l_Component = components;
-			if(l_Component != null)	l_Component.Dispose();
+			if(components != null)	components.Dispose();
 		}
 		private void InitializeComponent()
 		{
