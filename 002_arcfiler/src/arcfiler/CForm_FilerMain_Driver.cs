@@ -235,7 +235,6 @@ namespace arcfiler
             Int32                                       nIndex;
             ARCHIVE_PROPERTY[]                          stPropertys;
             OpenFileDialog                              pcDialog;
-            CArchive_Driver                             pcArchive_Driver;
             String                                      strFilePath;
             String                                      strRuntimeArgs;
 
@@ -265,10 +264,9 @@ namespace arcfiler
 
             if (pcDialog.ShowDialog() == DialogResult.OK)
             {
-                pcArchive_Driver = m_pcArchive_Driver;
-                if (pcArchive_Driver.bFileOpened == D_FALSE)
+                if (m_pcArchive_Driver.bFileOpened == D_FALSE)
                 {
-                    pcArchive_Driver.Close();
+                    m_pcArchive_Driver.Close();
 
                     strFilePath = pcDialog.FileName;
 
@@ -300,18 +298,16 @@ namespace arcfiler
         {
             String              strRuntimeArgs;
             String              strQuoted;
-            CArchive_Driver     pcArchive_Driver;
 
             strRuntimeArgs = null;
             if (strOpenFileName != null)
             {
-                pcArchive_Driver = m_pcArchive_Driver;
                 // The current window is reused only when bFileOpened is false and the caller
                 // allows it. Otherwise a new process of this executable is started with the path
                 // in quotes.
-                if (pcArchive_Driver.bFileOpened == D_FALSE && bAllowCurrentWindow == D_TRUE)
+                if (m_pcArchive_Driver.bFileOpened == D_FALSE && bAllowCurrentWindow == D_TRUE)
                 {
-                    pcArchive_Driver.Close();
+                    m_pcArchive_Driver.Close();
 
                     UI_Update_FileOpenMode_Start();
                     m_cmBackgroundWorker.RunWorkerAsync(strOpenFileName);
@@ -928,10 +924,9 @@ namespace arcfiler
             }
             else
             {
-                CConfig pcConfig = m_pcConfig;
-                if (pcConfig.pcOpen.stViewerApplications.Length > 0)
+                if (m_pcConfig.pcOpen.stViewerApplications.Length > 0)
                 {
-                    pstViewerApplication = pcConfig.pcOpen.stViewerApplications[0];
+                    pstViewerApplication = m_pcConfig.pcOpen.stViewerApplications[0];
                 }
             }
 
@@ -994,7 +989,7 @@ namespace arcfiler
             m_bDropExtern = D_FALSE;
             rDropEffect = m_frmListView.DoDragDrop(pcDataObject, DragDropEffects.Copy);
 
-            ((IDisposable)pcDataObject).Dispose();
+            pcDataObject.Dispose();
 
             return rDropEffect;
         }
@@ -1013,8 +1008,6 @@ namespace arcfiler
             String[]                                    strOriginalFilePaths;
 
             String                                      strSelectedPath;
-
-            Int32                                       nIncludeSubFolder;
 
             DragDropEffects                             rDropEffect;
 
@@ -1046,14 +1039,12 @@ namespace arcfiler
                 return DragDropEffects.None;
             }
 
-            nIncludeSubFolder = (m_pcConfig.pcExtract.bTreeViewDragAndDropIncludeSubFolder == D_TRUE) ? 1 : 0;
-
             // The one-element array is replaced by the file list of the folder. Whether subfolders
             // are included comes from the configuration.
             m_pcArchive_Driver.Get_DirectoryFiles(
                 frmTreeNode.Name,
                 ref strOriginalFilePaths, 
-                nIncludeSubFolder != 0);
+                m_pcConfig.pcExtract.bTreeViewDragAndDropIncludeSubFolder);
 
             pcDataObject = new DataObject_DelayRender_Archive(
                 DataFormats.FileDrop, strArchiveTempFilePaths, this, strOriginalFilePaths, strDragTempDirectory);
@@ -1061,7 +1052,7 @@ namespace arcfiler
             m_bDropExtern = D_FALSE;
             rDropEffect = m_frmTreeView.DoDragDrop(pcDataObject, DragDropEffects.Copy);
 
-            ((IDisposable)pcDataObject).Dispose();
+            pcDataObject.Dispose();
 
             return rDropEffect;
         }
@@ -1329,11 +1320,9 @@ namespace arcfiler
                 String.Format("フォルダ {0:n0} file, {1:n0} byte",
                 nFileCount, nFileSize);
 
-            CArchive_Driver pcArchive_Driver;
-            pcArchive_Driver = m_pcArchive_Driver;
             m_frmStatusStrip.Items[2].Text =
                 String.Format("圧縮後/圧縮前 {0:n0} / {1:n0} byte, 圧縮率 {2:n2} %",
-                pcArchive_Driver.llCompressFileSize, pcArchive_Driver.llExtractFileSize, pcArchive_Driver.dAvgRatio*100);
+                m_pcArchive_Driver.llCompressFileSize, m_pcArchive_Driver.llExtractFileSize, m_pcArchive_Driver.dAvgRatio*100);
         }
 
         // 【public】リストビューの選択変更
@@ -1415,7 +1404,7 @@ namespace arcfiler
                     pcImage = null;
                 }
 
-                ((IDisposable)pcIcon).Dispose();
+                pcIcon.Dispose();
 
                 // メニューバー項目
                 ToolStripMenuItem frmMenuItem_EditFile_Open = 
@@ -1496,7 +1485,6 @@ namespace arcfiler
         // 【public】ウィンドウの位置・大きさを復元
         public void RestoreWindow()
         {
-            CConfig pcConfig;
             Rectangle stWindowBounds;
 
             // A window saved maximized or minimized is placed at its normal rectangle, the one
@@ -1511,8 +1499,7 @@ namespace arcfiler
                 m_frmWindow.Bounds = new Rectangle(stWindowBounds.Location, m_frmWindow.Bounds.Size);
             }
 
-            pcConfig = m_pcConfig;
-            if (pcConfig.pcView.pcWindow.bRestoreWindowSize == D_TRUE)
+            if (m_pcConfig.pcView.pcWindow.bRestoreWindowSize == D_TRUE)
             {
                 m_frmWindow.Bounds = new Rectangle(m_frmWindow.Bounds.Location, stWindowBounds.Size);
 
@@ -1534,9 +1521,8 @@ namespace arcfiler
             frmFolderBrowser.RootFolder = Environment.SpecialFolder.Desktop;
             frmFolderBrowser.ShowNewFolderButton = D_TRUE;
 
-            CConfig pcConfig = m_pcConfig;
             // The last folder is preselected only when saving it is enabled and a value exists.
-            if (pcConfig.pcExtract.bSaveSelectDirectory == D_TRUE && pcConfig.pcExtract.strSelectDirectory != null)
+            if (m_pcConfig.pcExtract.bSaveSelectDirectory == D_TRUE && m_pcConfig.pcExtract.strSelectDirectory != null)
             {
                 frmFolderBrowser.SelectedPath = m_pcConfig.pcExtract.strSelectDirectory;
             }

@@ -52,7 +52,7 @@ namespace arcfiler
 		/// <summary>
 		/// 使用しているリソースに後処理を実行します。
 		/// </summary>
-		private void Dispose1()
+		private void DisposeComponents()
 		{
 			if(components!=null)
 			{
@@ -68,13 +68,12 @@ namespace arcfiler
 		private void frmViewerApplications_ItemSelectionChanged(object sender, System.Windows.Forms.ListViewItemSelectionChangedEventArgs e)
 		{
 
-			bool bPossibleEdit = true;
 
 			if(this.frmViewerApplications.SelectedItems.Count>0)
 			{
 				STConfig.STOpen.VIEWERAPPLICATION listitem = (STConfig.STOpen.VIEWERAPPLICATION)e.Item.Tag;
 
-				if(listitem.bOverwrite==bPossibleEdit)
+				if(listitem.bOverwrite)
 				{
 					// 編集許可
 					this.EnableEditForm(true);
@@ -479,7 +478,7 @@ namespace arcfiler
 			{
 				try
 				{
-					this.Dispose1();
+					this.DisposeComponents();
 				}
 				finally
 				{

@@ -29,7 +29,7 @@ namespace arcfiler
 		/// <summary>
 		/// 使用しているリソースに後処理を実行します。
 		/// </summary>
-		private void Dispose1()
+		private void DisposeComponents()
 		{
 			if(components!=null)
 			{
@@ -72,7 +72,7 @@ namespace arcfiler
 			{
 				try
 				{
-					this.Dispose1();
+					this.DisposeComponents();
 				}
 				finally
 				{

@@ -248,14 +248,12 @@ namespace arcfiler
 		/// </summary>
 		protected void frmMain_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			// t is just the constant true, used in the flag comparisons below.
-			bool t = true;
 			// The effect starts at None so that any data without a file list is refused.
 			e.Effect = DragDropEffects.None;
 			// Nothing can be dropped while this window is itself dragging from its list or tree.
 			// Without this check, an item dragged out of the archive could be dropped back onto
 			// its own window and open it again.
-			if ((m_bListViewDrag != t)&&(m_bTreeViewDrag != t)){
+			if ((!m_bListViewDrag)&&(!m_bTreeViewDrag)){
 				if(e.Data.GetDataPresent(DataFormats.FileDrop)){
 					e.Effect = DragDropEffects.Move;
 				}
@@ -438,9 +436,8 @@ namespace arcfiler
 		/// </summary>
         protected void frmListView_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
         {
-			bool t = true;
 			e.Effect = DragDropEffects.None;
-			if ((m_bListViewDrag != t)&&(m_bTreeViewDrag != t)){
+			if ((!m_bListViewDrag)&&(!m_bTreeViewDrag)){
 				if(e.Data.GetDataPresent(DataFormats.FileDrop)){
 					e.Effect = DragDropEffects.Move;
 					// Bit 8 of KeyState is the Ctrl key. Holding Ctrl turns the drop into Copy,
@@ -595,9 +592,8 @@ namespace arcfiler
 		/// </summary>
         protected void frmTreeView_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
         {
-			bool t = true;
 			// A drag started from this tree cannot land back on the tree.
-			if(m_bTreeViewDrag == t){
+			if(m_bTreeViewDrag){
 				e.Effect=DragDropEffects.None;
 				return;
 			}

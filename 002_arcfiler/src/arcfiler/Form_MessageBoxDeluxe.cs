@@ -46,7 +46,7 @@ namespace arcfiler
 			frmDetailText.Text    = strDetailText.Replace("\r\n", "\n").Replace("\n", "\r\n");
 
 			if (pcIcon != null)
-				frmIcon.Image = (System.Drawing.Image)pcIcon.ToBitmap();
+				frmIcon.Image = pcIcon.ToBitmap();
 
 			// The sound plays when the form is created, not when it is shown.
 			if (pcSystemSound != null)
@@ -64,9 +64,8 @@ namespace arcfiler
 
 		private void frmOpenDetail_Click(object sender, System.EventArgs e)
 		{
-			bool bTrue = true;
 
-			if (m_bFull == bTrue)
+			if (m_bFull)
 			{
 				m_bFull    = false;
 				ClientSize = m_stSmall;
@@ -85,9 +84,8 @@ namespace arcfiler
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			bool bTrue = true;
 
-			if (disposing == bTrue) {
+			if (disposing) {
 				try {
 					if (components != null)
 						components.Dispose();

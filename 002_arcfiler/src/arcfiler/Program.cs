@@ -530,7 +530,6 @@ namespace arcfiler {
 
 
         public bool Load() {
-            bool bFlag = true;
             string strFilePath = "arcfiler.config.xml";
             STConfig pstConfig_Load = null;
 
@@ -540,7 +539,7 @@ namespace arcfiler {
 
             // The copy beside the program is used only when the user-folder file does not exist.
             // An unreadable user-folder file does not fall back to it.
-            if(File.Exists(strFilePath) != bFlag) {
+            if(!File.Exists(strFilePath)) {
                 strFilePath = "arcfiler.config.xml";
                 strFilePath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\" + strFilePath;
             }
@@ -590,10 +589,9 @@ namespace arcfiler {
         }
 
         /// <summary>
-        /// The argument hides the field of the same name, so "this." is needed on the next
-        /// assignment. Passing null keeps the current tree and only re-applies it to the program.
+        /// Passing null keeps the current tree and only re-applies it to the program.
         /// </summary>
-        public bool Update(STConfig m_pstConfig) {
+        public bool Update(STConfig pstConfig) {
             bool bFlag = true;
 
             STConfig.STGeneral pstConfigGeneral = null;
@@ -601,16 +599,16 @@ namespace arcfiler {
             STConfig.STOpen    pstConfigOpen    = null;
             STConfig.STView    pstConfigView    = null;
 
-            if(m_pstConfig != null) {
+            if(pstConfig != null) {
                 // Each wrapper keeps its own reference into this tree. The Update calls below must
                 // repoint every one of them. Otherwise the setters would write into the old tree
                 // while Save writes out the new one.
-                this.m_pstConfig = m_pstConfig;
+                m_pstConfig = pstConfig;
 
-                pstConfigGeneral = m_pstConfig.pstGeneral;
-                pstConfigExtract = m_pstConfig.pstExtract;
-                pstConfigOpen    = m_pstConfig.pstOpen;
-                pstConfigView    = m_pstConfig.pstView;
+                pstConfigGeneral = pstConfig.pstGeneral;
+                pstConfigExtract = pstConfig.pstExtract;
+                pstConfigOpen    = pstConfig.pstOpen;
+                pstConfigView    = pstConfig.pstView;
             }
 
 
@@ -740,14 +738,13 @@ namespace arcfiler {
             /// path.
             /// </summary>
             public bool Check_UserTempDirectoryPath(ref string strUserTempDirectory) {
-                bool bFlag             = true;
                 bool bError_Correction = true;
 
                 // Accepts only a drive letter, a colon and a backslash, then any characters except
                 // : * ? " < > |. "D:\work" passes and becomes "D:\work\". "\\server\share" or
                 // "work" is replaced with the system temporary folder. The folder's existence is
                 // not checked here.
-                if(new Regex(@"^[A-Za-z]:\\[^:*?""<>|]*$").Match(strUserTempDirectory).Success == bFlag) {
+                if(new Regex(@"^[A-Za-z]:\\[^:*?""<>|]*$").Match(strUserTempDirectory).Success) {
                     // The regex guarantees at least three characters, so Length-1 is always a
                     // valid index.
                     if(strUserTempDirectory[strUserTempDirectory.Length-1] != '\\') {
@@ -769,7 +766,6 @@ namespace arcfiler {
             /// Null keeps the current section and re-validates its temporary folder.
             /// </summary>
             public bool Update(STConfig.STGeneral pstGeneral) {
-                bool bFlag = true;
                 bool bFlag_Successful = true;
 
 
@@ -781,12 +777,12 @@ namespace arcfiler {
                 // First try the configured folder. If that fails, fall back to the system
                 // temporary folder with the user folder turned off, and try once more. The
                 // fallback is written into the stored settings, so a later Save keeps it.
-                if(Update_UserTempDirectory() != bFlag) {
+                if(!Update_UserTempDirectory()) {
 
                     m_pstGeneral.strUserTempDirectory = Path.GetTempPath();
                     m_pstGeneral.bUseUserTempDirectory = false;
 
-                    if(Update_UserTempDirectory() != bFlag) {
+                    if(!Update_UserTempDirectory()) {
 
                         MessageBox.Show(
                              "このアプリケーションを実行するには、一時ディレクトリへ書き込むことができる必要があります。\n" +
@@ -808,21 +804,19 @@ namespace arcfiler {
 
 
             public bool Update_UserTempDirectory() {
-                bool bFlag = true;
 
                 // A path that had to be replaced also turns off the user folder. The replacement
                 // is then never used as a chosen folder.
-                if(Check_UserTempDirectoryPath(ref m_pstGeneral.strUserTempDirectory) != bFlag) {
+                if(!Check_UserTempDirectoryPath(ref m_pstGeneral.strUserTempDirectory)) {
                     m_pstGeneral.bUseUserTempDirectory = false;
                 }
 
 
                 string strFolderName;
 
-                STConfig.STGeneral pstGeneral = m_pstGeneral;
 
-                if(pstGeneral.bUseUserTempDirectory == bFlag) {
-                    strFolderName = pstGeneral.strUserTempDirectory;
+                if(m_pstGeneral.bUseUserTempDirectory) {
+                    strFolderName = m_pstGeneral.strUserTempDirectory;
                 } else {
                     strFolderName = Path.GetTempPath();
                 }
@@ -1173,14 +1167,13 @@ namespace arcfiler {
 
 
                 /// <summary>
-                /// The argument hides the field of the same name. Null keeps the current window
-                /// settings.
+                /// Null keeps the current window settings.
                 /// </summary>
-                public bool Update(STConfig.STView.STWindow m_pstWindow) {
+                public bool Update(STConfig.STView.STWindow pstWindow) {
                     bool bFlag = true;
 
-                    if(m_pstWindow != null) {
-                        this.m_pstWindow = m_pstWindow;
+                    if(pstWindow != null) {
+                        m_pstWindow = pstWindow;
                     }
 
                     return bFlag;
