@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using flib_cli;
 using flib_cli.NArchive;
 
-using tstring = System.String;
 using EXT_MODE = flib.NArchive.EXT_MODE;
 
 namespace arcfiler
@@ -18,8 +17,8 @@ namespace arcfiler
 	    protected CArchive_Unify m_pcArchive;
 	    protected unsafe flib.CArchive_FileTree* m_pcFileTree;
 
-		protected tstring m_strFileFullPath;					// Full path
-		protected tstring m_strFileName;						// Filename
+		protected string m_strFileFullPath;					// Full path
+		protected string m_strFileName;						// Filename
 
 		protected int m_nFileCount;								// Number of files
 		protected long m_llFileSize;							// Total original size
@@ -76,17 +75,16 @@ namespace arcfiler
             // Copies every property the library enumerates, growing the array by one per hit until
             // EnumProperty returns false; with no properties the array stays empty, never null.
             int i = 0;
-            ARCHIVE_PROPERTY stProperty3 = null;
-            if (this.m_pcArchive.EnumProperty(0, ref stProperty3))
+            ARCHIVE_PROPERTY stProperty = null;
+            if (this.m_pcArchive.EnumProperty(0, ref stProperty))
             {
                 do
                 {
-                    int num2 = i + 1;
-                    System.Array.Resize<ARCHIVE_PROPERTY>(ref this.m_pstPropertys, num2);
-                    this.m_pstPropertys[i] = stProperty3;
-                    i = num2;
+                    System.Array.Resize<ARCHIVE_PROPERTY>(ref this.m_pstPropertys, i + 1);
+                    this.m_pstPropertys[i] = stProperty;
+                    i++;
                 }
-                while (this.m_pcArchive.EnumProperty(i, ref stProperty3));
+                while (this.m_pcArchive.EnumProperty(i, ref stProperty));
             }
         }
 
@@ -107,7 +105,7 @@ namespace arcfiler
             this.Close();
             this.Cleanup_TempDirectory();
             if (this.m_stExtCache != null) {
-                IDisposable disposable = ((Hashtable) this.m_stExtCache) as IDisposable;
+                IDisposable disposable = this.m_stExtCache as IDisposable;
                 if (disposable != null) {
                     disposable.Dispose();
                 }
@@ -138,7 +136,7 @@ namespace arcfiler
                 this.m_strFileName = null;
             }
             if (this.m_pstProperty != null) {
-                IDisposable disposable = ((ARCHIVE_PROPERTY) this.m_pstProperty) as IDisposable;
+                IDisposable disposable = this.m_pstProperty as IDisposable;
                 if (disposable != null) {
                     disposable.Dispose();
                 }
@@ -390,18 +388,18 @@ namespace arcfiler
 		 * \return Exntension information
 		 */
         protected FILE_EXT GetExtInfo(string strFileExt) {
-            FILE_EXT nExt = this.m_stExtCache[strFileExt] as FILE_EXT;
-            if (nExt == null) {
-                nExt = new FILE_EXT();
+            FILE_EXT stExt = this.m_stExtCache[strFileExt] as FILE_EXT;
+            if (stExt == null) {
+                stExt = new FILE_EXT();
                 CRegistry_GetFileType.STFileType pstFileType = new CRegistry_GetFileType.STFileType();
                 CRegistry_GetFileType.GetFileType(strFileExt, pstFileType);
                 string strFileType = pstFileType.strFileType;
                 // Falls back to a generic name built from the extension when the registry has no
                 // type name.
                 if ((strFileType != null) && (strFileType.CompareTo("") != 0)) {
-                    nExt.strType = strFileType;
+                    stExt.strType = strFileType;
                 } else {
-                    nExt.strType = CRegistry_GetFileType.GetDefaultFileType(strFileExt);
+                    stExt.strType = CRegistry_GetFileType.GetDefaultFileType(strFileExt);
                 }
                 string strIconFilePath = pstFileType.strIconFilePath;
                 if ((strIconFilePath != null) && (strIconFilePath.CompareTo("") != 0)) {
@@ -415,13 +413,13 @@ namespace arcfiler
                     // The index is taken before Add, so it equals the new image's position;
                     // without an icon it stays 0 and shows the first image.
                     if (image != null) {
-                        nExt.nImageListIndex = this.m_ilIcon.Images.Count;
+                        stExt.nImageListIndex = this.m_ilIcon.Images.Count;
                         this.m_ilIcon.Images.Add(image);
                     }
                 }
-                this.m_stExtCache.Add(strFileExt, nExt);
+                this.m_stExtCache.Add(strFileExt, stExt);
             }
-            return nExt;
+            return stExt;
         }
 
         /// <summary>
@@ -519,7 +517,7 @@ namespace arcfiler
 
         protected class FILE_EXT
         {
-            public tstring strType;
+            public string strType;
             public int nImageListIndex;
 
             public FILE_EXT()

@@ -34,24 +34,22 @@ namespace arcfiler
 			frmTreeNodes.Clear();
 
 			frmTreeNodes.Add( frmAll );
-			TreeNode		frmA	= frmAbsRoot;
-			if( frmA != null )
+			if( frmAbsRoot != null )
 			{
 				// When only one of the two roots exists, it is relabelled as the plain root. When
 				// both exist, each keeps the text its caller gave it.
 				if( frmSolRoot == null )
 				{
-					frmA.Text = "[ルート]";
+					frmAbsRoot.Text = "[ルート]";
 				}
 				frmTreeNodes.Add( frmAbsRoot );
 			}
 
-			TreeNode		frmS	= frmSolRoot;
-			if( frmS != null )
+			if( frmSolRoot != null )
 			{
 				if( frmAbsRoot == null )
 				{
-					frmS.Text = "[ルート]";
+					frmSolRoot.Text = "[ルート]";
 				}
 				frmTreeNodes.Add( frmSolRoot );
 			}

@@ -17,12 +17,9 @@ namespace arcfiler
 		// コンストラクタ
 		public CForm_Filer_Window(Form frmWindow)
 		{
-			Control				cControl;
-
 			m_frmWindow				= frmWindow;
 
-			cControl				= frmWindow.Controls[ "frmToolStripContainer" ];
-			m_frmToolStripContainer	= (ToolStripContainer)cControl;
+			m_frmToolStripContainer	= (ToolStripContainer)frmWindow.Controls[ "frmToolStripContainer" ];
 
 			m_frmSplitContainer		= (SplitContainer)( m_frmToolStripContainer.ContentPanel.Controls[ "frmSplitContainer" ] );
 		}

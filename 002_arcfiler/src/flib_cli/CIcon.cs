@@ -110,16 +110,14 @@ public partial class CIcon : IDisposable
 
 		public void DestroyIcon()
 		{
-			IDisposable smallIcon = this.m_hSmallIcon;
-			if (smallIcon != null)
+			if (this.m_hSmallIcon != null)
 			{
-				smallIcon.Dispose();
+				this.m_hSmallIcon.Dispose();
 			}
 			this.m_hSmallIcon = null;
-			IDisposable largeIcon = this.m_hLargeIcon;
-			if (largeIcon != null)
+			if (this.m_hLargeIcon != null)
 			{
-				largeIcon.Dispose();
+				this.m_hLargeIcon.Dispose();
 			}
 			this.m_hLargeIcon = null;
 		}
