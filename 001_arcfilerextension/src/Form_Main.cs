@@ -34,10 +34,10 @@ namespace arcfiler_extension {
                 // 見出し部の表示
 			    this.Text = "書庫ふぁいら拡張機能インストーラ";
                 // 各種リソースの呼び出し
-                System.Reflection.Assembly m_appAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+                System.Reflection.Assembly appAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                 // The resource base name is built from the assembly name, so renaming the assembly
                 // breaks this lookup and the icon load below.
-                ResourceManager resApp = new ResourceManager(m_appAssembly.GetName().Name + ".Resource", m_appAssembly);
+                ResourceManager resApp = new ResourceManager(appAssembly.GetName().Name + ".Resource", appAssembly);
                 // アイコンの登録
                 this.Icon = (System.Drawing.Icon)resApp.GetObject("Application.ico");
                 // 関連付けチェックボックスの状態を表示

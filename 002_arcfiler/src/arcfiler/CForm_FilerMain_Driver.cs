@@ -1559,7 +1559,7 @@ namespace arcfiler
                 return D_FALSE;
             }
 
-            if (String.Compare(strFullPath, strFullDirectory, StringComparison.OrdinalIgnoreCase) == 0)
+            if (String.Compare(strFullPath, strFullDirectory, StringComparison.OrdinalIgnoreCase) == D_NULL_I)
             {
                 return D_TRUE;
             }
