@@ -40,18 +40,18 @@ namespace arcfiler
 		private void InitializeComponent()
 		{
 			this.frmPanel = new GroupBox();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.frmPanel.Location = new System.Drawing.Point(0, 0);
 			this.frmPanel.Name = "frmPanel";
 			this.frmPanel.Size = new System.Drawing.Size(456, 292);
 			this.frmPanel.TabIndex = 0;
 			this.frmPanel.TabStop = false;
 			this.frmPanel.Text = "パネル";
-			base.ClientSize = new System.Drawing.Size(456, 292);
-			base.Controls.Add(this.frmPanel);
-			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.Name = "Form_Config_Page_Base";
-			base.ResumeLayout(false);
+			this.ClientSize = new System.Drawing.Size(456, 292);
+			this.Controls.Add(this.frmPanel);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.Name = "Form_Config_Page_Base";
+			this.ResumeLayout(false);
 		}
 
 		/// <summary>

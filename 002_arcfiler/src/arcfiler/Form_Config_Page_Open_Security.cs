@@ -41,18 +41,18 @@ namespace arcfiler
 		private void InitializeComponent()
 		{
 			this.frmViewer_Security = new GroupBox();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.frmViewer_Security.Location = new System.Drawing.Point(0, 0);
 			this.frmViewer_Security.Name = "frmViewer_Security";
 			this.frmViewer_Security.Size = new System.Drawing.Size(456, 292);
 			this.frmViewer_Security.TabIndex = 0;
 			this.frmViewer_Security.TabStop = false;
 			this.frmViewer_Security.Text = "セキュリティ";
-			base.ClientSize = new System.Drawing.Size(456, 292);
-			base.Controls.Add(this.frmViewer_Security);
-			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.Name = "Form_Config_Page_Viewer_Security";
-			base.ResumeLayout(false);
+			this.ClientSize = new System.Drawing.Size(456, 292);
+			this.Controls.Add(this.frmViewer_Security);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.Name = "Form_Config_Page_Viewer_Security";
+			this.ResumeLayout(false);
 		}
 
 		/// <summary>

@@ -255,7 +255,7 @@ namespace arcfiler
 			this.label1 = new Label();
 			this.frmOpen_Viewer.SuspendLayout();
 			this.frmEditGroup.SuspendLayout();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.frmOpen_Viewer.Controls.Add(this.frmEditGroup);
 			this.frmOpen_Viewer.Controls.Add(this.frmAdd);
 			this.frmOpen_Viewer.Controls.Add(this.frmRemove);
@@ -385,15 +385,15 @@ namespace arcfiler
 			this.label1.Size = new System.Drawing.Size(286, 12);
 			this.label1.TabIndex = 0;
 			this.label1.Text = "書庫内のファイルを開くために使用するアプリケーションの設定";
-			base.ClientSize = new System.Drawing.Size(456, 292);
-			base.Controls.Add(this.frmOpen_Viewer);
-			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.Name = "Form_Config_Page_Open_Viewer";
+			this.ClientSize = new System.Drawing.Size(456, 292);
+			this.Controls.Add(this.frmOpen_Viewer);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.Name = "Form_Config_Page_Open_Viewer";
 			this.frmOpen_Viewer.ResumeLayout(false);
 			this.frmOpen_Viewer.PerformLayout();
 			this.frmEditGroup.ResumeLayout(false);
 			this.frmEditGroup.PerformLayout();
-			base.ResumeLayout(false);
+			this.ResumeLayout(false);
 		}
 
 		protected override void Dispose(bool disposing)

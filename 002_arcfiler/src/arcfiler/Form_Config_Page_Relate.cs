@@ -69,7 +69,7 @@ namespace arcfiler
 			this.label2 = new Label();
 			this.label1 = new Label();
 			this.frmRelate.SuspendLayout();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.frmRelate.Controls.Add(this.frmRAR);
 			this.frmRelate.Controls.Add(this.frmTAR);
 			this.frmRelate.Controls.Add(this.frmCAB);
@@ -138,13 +138,13 @@ namespace arcfiler
 			this.label1.Size = new System.Drawing.Size(335, 12);
 			this.label1.TabIndex = 1;
 			this.label1.Text = "このアプリケーションに関連づける拡張子にチェックマークをつけてください。";
-			base.ClientSize = new System.Drawing.Size(456, 292);
-			base.Controls.Add(this.frmRelate);
-			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.Name = "Form_Config_Page_Relate";
+			this.ClientSize = new System.Drawing.Size(456, 292);
+			this.Controls.Add(this.frmRelate);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.Name = "Form_Config_Page_Relate";
 			this.frmRelate.ResumeLayout(false);
 			this.frmRelate.PerformLayout();
-			base.ResumeLayout(false);
+			this.ResumeLayout(false);
 		}
 
 		/// <summary>
