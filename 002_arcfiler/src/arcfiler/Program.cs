@@ -63,7 +63,7 @@ namespace arcfiler {
 			Dispose(false);
 		}
 #pragma warning disable 1591
-		private void __dummy_Dispose() {
+		private void Dispose_Members() {
 			IDisposable disposable = pstGeneral;
 			if(disposable != null)
 				disposable.Dispose();
@@ -85,7 +85,7 @@ namespace arcfiler {
 					disposable.Dispose();
 
 			} else {
-				__dummy_Dispose();
+				Dispose_Members();
 			}
 
 			return;
@@ -135,7 +135,7 @@ namespace arcfiler {
 			    Dispose(false);
 		    }
 #pragma warning disable 1591
-		    private void __dummy_Dispose() {
+		    private void Dispose_Members() {
 		    }
 #pragma warning restore 1591
 
@@ -143,7 +143,7 @@ namespace arcfiler {
 			    if(disposing == true) {
 
 			    } else {
-				    __dummy_Dispose();
+				    Dispose_Members();
 			    }
 
 			    return;
@@ -194,7 +194,7 @@ namespace arcfiler {
 			    Dispose(false);
 		    }
 #pragma warning disable 1591
-		    private void __dummy_Dispose() {
+		    private void Dispose_Members() {
 		    }
 #pragma warning restore 1591
 
@@ -202,7 +202,7 @@ namespace arcfiler {
 			    if(disposing == true) {
 
 			    } else {
-				    __dummy_Dispose();
+				    Dispose_Members();
 			    }
 
 			    return;
@@ -282,7 +282,7 @@ namespace arcfiler {
 			    Dispose(false);
 		    }
 #pragma warning disable 1591
-		    private void __dummy_Dispose() {
+		    private void Dispose_Members() {
 		    }
 #pragma warning restore 1591
 
@@ -290,7 +290,7 @@ namespace arcfiler {
 			    if(disposing == true) {
 
 			    } else {
-				    __dummy_Dispose();
+				    Dispose_Members();
 			    }
 
 			    return;
@@ -331,7 +331,7 @@ namespace arcfiler {
 			    Dispose(false);
 		    }
 #pragma warning disable 1591
-		    private void __dummy_Dispose() {
+		    private void Dispose_Members() {
 			    IDisposable disposable = pstWindow;
 			    if(disposable != null)
 				    disposable.Dispose();
@@ -340,9 +340,9 @@ namespace arcfiler {
 
 		    protected virtual void Dispose(bool disposing) {
 			    if(disposing == true) {
-				    __dummy_Dispose();
+				    Dispose_Members();
 			    } else {
-				    __dummy_Dispose();
+				    Dispose_Members();
 			    }
 
 			    return;
@@ -408,7 +408,7 @@ namespace arcfiler {
 			        Dispose(false);
 		        }
 #pragma warning disable 1591
-		        private void __dummy_Dispose() {
+		        private void Dispose_Members() {
 		        }
 #pragma warning restore 1591
 
@@ -416,7 +416,7 @@ namespace arcfiler {
 			        if(disposing == true) {
 
 			        } else {
-				        __dummy_Dispose();
+				        Dispose_Members();
 			        }
 
 			        return;
@@ -454,7 +454,7 @@ namespace arcfiler {
 			Dispose(false);
 		}
 #pragma warning disable 1591
-		private void __dummy_Dispose() {
+		private void Dispose_Members() {
 		}
 #pragma warning restore 1591
 
@@ -462,7 +462,7 @@ namespace arcfiler {
 			if(disposing == true) {
 
 			} else {
-				__dummy_Dispose();
+				Dispose_Members();
 			}
 
 			return;
@@ -669,7 +669,7 @@ namespace arcfiler {
 			    Dispose(false);
 		    }
 #pragma warning disable 1591
-		    private void __dummy_Dispose() {
+		    private void Dispose_Members() {
 		    }
 #pragma warning restore 1591
 
@@ -677,7 +677,7 @@ namespace arcfiler {
 			    if(disposing == true) {
 
 			    } else {
-				    __dummy_Dispose();
+				    Dispose_Members();
 			    }
 
 			    return;
@@ -840,7 +840,7 @@ namespace arcfiler {
 			    Dispose(false);
 		    }
 #pragma warning disable 1591
-		    private void __dummy_Dispose() {
+		    private void Dispose_Members() {
 		    }
 #pragma warning restore 1591
 
@@ -848,7 +848,7 @@ namespace arcfiler {
 			    if(disposing == true) {
 
 			    } else {
-				    __dummy_Dispose();
+				    Dispose_Members();
 			    }
 
 			    return;
@@ -940,7 +940,7 @@ namespace arcfiler {
 			    Dispose(false);
 		    }
 #pragma warning disable 1591
-		    private void __dummy_Dispose() {
+		    private void Dispose_Members() {
 		    }
 #pragma warning restore 1591
 
@@ -948,7 +948,7 @@ namespace arcfiler {
 			    if(disposing == true) {
 
 			    } else {
-				    __dummy_Dispose();
+				    Dispose_Members();
 			    }
 
 			    return;
@@ -1022,7 +1022,7 @@ namespace arcfiler {
 			    Dispose(false);
 		    }
 #pragma warning disable 1591
-		    private void __dummy_Dispose() {
+		    private void Dispose_Members() {
 		    }
 #pragma warning restore 1591
 
@@ -1030,7 +1030,7 @@ namespace arcfiler {
 			    if(disposing == true) {
 
 			    } else {
-				    __dummy_Dispose();
+				    Dispose_Members();
 			    }
 
 			    return;
@@ -1105,7 +1105,7 @@ namespace arcfiler {
 			        Dispose(false);
 		        }
 #pragma warning disable 1591
-		        private void __dummy_Dispose() {
+		        private void Dispose_Members() {
 		        }
 #pragma warning restore 1591
 
@@ -1113,7 +1113,7 @@ namespace arcfiler {
 			        if(disposing == true) {
 
 			        } else {
-				        __dummy_Dispose();
+				        Dispose_Members();
 			        }
 
 			        return;
